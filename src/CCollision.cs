@@ -2,14 +2,12 @@ using Jeu.Objet;
 using System;
 using Jeu.Objet.Balle;
 using Jeu.Objet.Vaisseau;
-using Jeu.Objet.Ressource;
 using Jeu.Objet.Vaisseau.Joueur;
 using Jeu.Objet.Vaisseau.Ennemi;
 using Jeu.Deroulement;
 using Jeu.GestionTexture;
 using Microsoft.DirectX.DirectDraw;
 using Jeu.Enum;
-using Jeu.Objet.Widget;
 using Jeu.Inventaire.Objet;
 using Jeu.Inventaire;
 

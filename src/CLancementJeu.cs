@@ -3,7 +3,6 @@ using Microsoft.DirectX;
 using Jeu.Clavier;
 using Jeu.GestionTexture;
 using Jeu.Affiche;
-using Jeu.GestionPhysique;
 using Jeu.Enum;
 using System.Threading;
 
@@ -161,19 +160,20 @@ namespace Jeu
                     //- Boucle infinie AVEC CLAVIER
                     //- 1 - on recupere les commandes à appliquer au jeu
                     int cmd = _Clavier.GetMasqueCommande();
+                    CJeu.JeuEnCour.Cmd = cmd;
 
                     //- on rafraichit les derouleur de jeu ( bas niveaux )
-                    CJeu.JeuEnCour.DeroulementJeu.Cmd((Commande)(cmd & (int)Commande.Commande_Save));
+                    CJeu.JeuEnCour.DeroulementJeu.Cmd((Commande)(cmd & (int)Commande.QUIT));
 
                     //- On mets / retire le jeu de pause
-                    if ((cmd & (int)Commande.Commande_Pause) > 0)
+                    if ((cmd & (int)Commande.PAUSE) > 0)
                         _Jeu.SetPause(!CJeu.JeuEnCour.IsInPause);
 
                     //- 2 - on rafraichit les informations du jeu
                     if (!_Jeu.IsInPause)
                     {
                         //- on rafraichit les derouleur de jeu ( bas niveaux )
-                        CJeu.JeuEnCour.DeroulementJeu.Cmd((Commande)(cmd & (int)Commande.Commande_QSave));
+                        CJeu.JeuEnCour.DeroulementJeu.Cmd((Commande)(cmd & (int)Commande.VALIDATION));
 
                         _Jeu.Joueur.EffectueCmd(cmd);
 
@@ -211,7 +211,7 @@ namespace Jeu
                     int cmd = _Clavier.GetMasqueCommande();
 
                     //Essai de barrage d'exit
-                    if ((cmd & (int)Commande.Commande_Exit) > 0)
+                    if ((cmd & (int)Commande.QUIT) > 0)
                     {
                         // Exit leaves the loop before the pause and update steps.
                         CJeu.JeuEnCour.QuitGame();
@@ -219,7 +219,7 @@ namespace Jeu
                     }
 
                     //- On mets / retire le jeu de pause
-                    if ((cmd & (int)Commande.Commande_Pause) > 0)
+                    if ((cmd & (int)Commande.PAUSE) > 0)
                         _Jeu.SetPause(!CJeu.JeuEnCour.IsInPause);
                     //- 2 - on rafraichit les informations du jeu
                     if (!_Jeu.IsInPause)

@@ -14,6 +14,9 @@ namespace Jeu
             Console.Title = "Project 2008 le Jeu en mode solo";
             Console.WriteLine("Project 2008 \n");
 
+            // The first argument names the level to start from.
+            if (args.Length > 0)
+                Deroulement.CDeroulementJeu.NiveauDepart = args[0];
             CLancementJeu lJeu = new CLancementJeu();
 
             try

@@ -136,9 +136,9 @@ namespace Jeu
 
         protected static void InitVitesseTir()
         {
-            // Fixed at 10 entries, unlike the other tables, which size themselves from the ship's
-            // caps.
-            VitesseTir = new List<CObjetInventaireRessource>[10];
+            // Sized from the highest fire-rate cap of the weapons (20), unlike the other tables,
+            // which size themselves from the ship's caps; levels from 10 on cost nothing.
+            VitesseTir = new List<CObjetInventaireRessource>[20];
             for (int i = 0; i < VitesseTir.Length; i++)
                 VitesseTir[i] = new List<CObjetInventaireRessource>();
             /*0*/

@@ -6,7 +6,6 @@ using Microsoft.DirectX.DirectInput;
 using Microsoft.DirectX.DirectDraw;
 using Microsoft.DirectX.AudioVideoPlayback;
 
-using RectangleDD = Microsoft.DirectX.DirectDraw.Rectangle;
 using RectangleSD = System.Drawing.Rectangle;
 using PointSD = System.Drawing.Point;
 using FontSD = System.Drawing.Font;
@@ -15,7 +14,6 @@ using ColorSD = System.Drawing.Color;
 using Jeu.Enum;
 using Jeu.Objet;
 using Jeu.Objet.Vaisseau;
-using Jeu.Sprite;
 using Jeu.GestionTexture;
 
 using System.Diagnostics;

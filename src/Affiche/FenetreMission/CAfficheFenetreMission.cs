@@ -55,10 +55,10 @@ namespace Jeu.Affiche.FenetreMission
             _FontColorFenetre = Color.Black;
 			
 			// calcul de la taille des fonts -----------
-            _FontFenetre = new Font("Arial", Util.CUtilAffiche.GetTailleFont(8), FontStyle.Regular);
+            _FontFenetre = new Font("Arial", CUtilAffiche.GetTailleFont(8), FontStyle.Regular);
 
-            _FontTitreMission = new Font("Arial", Util.CUtilAffiche.GetTailleFont(14), FontStyle.Italic | FontStyle.Bold);
-            _FontTexteMission = new Font("Arial", Util.CUtilAffiche.GetTailleFont(10), FontStyle.Regular);
+            _FontTitreMission = new Font("Arial", CUtilAffiche.GetTailleFont(14), FontStyle.Italic | FontStyle.Bold);
+            _FontTexteMission = new Font("Arial", CUtilAffiche.GetTailleFont(10), FontStyle.Regular);
 			
 			//----
 			_Fenetre.FontHandle = _FontFenetre.ToHfont();
@@ -146,8 +146,8 @@ namespace Jeu.Affiche.FenetreMission
         {
             // Text is drawn over whatever is on the surface, so the background must be repainted
             // first or old text shows through.
-            Util.CUtilAffiche.DrawTexte(_Fenetre, _TitreMission, _FontTitreMission, _RectangleTitreMission);
-            Util.CUtilAffiche.DrawTexte(_Fenetre, _TexteMission, _FontTexteMission, _RectangleTexteMission);
+            CUtilAffiche.DrawTexte(_Fenetre, _TitreMission, _FontTitreMission, _RectangleTitreMission);
+            CUtilAffiche.DrawTexte(_Fenetre, _TexteMission, _FontTexteMission, _RectangleTexteMission);
 
             _Fenetre.FontHandle = _FontFenetre.ToHfont();
 

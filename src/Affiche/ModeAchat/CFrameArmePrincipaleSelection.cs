@@ -5,6 +5,7 @@ using Jeu.Enum;
 using Microsoft.DirectX.DirectDraw;
 using System.Drawing;
 using Jeu.Affiche.ModeAchat.Composant;
+using Jeu.Inventaire.Objet.Ressource;
 using Jeu.Arme;
 
 namespace Jeu.Affiche.ModeAchat

@@ -19,7 +19,7 @@ namespace Jeu.Affiche.ModeAchat
 
         protected Device _displayDevice;
         public CFrameArmeSecondaireDroiteNonSelection(Device displayDevice)
-            : base(displayDevice, GestionTexture.CAllTexture.GetTexture(Enum.Texture.FENETRE_MODE_ACHAT_ARME_SECONDAIRE_GAUCHE_NON_SELECTION))
+            : base(displayDevice, GestionTexture.CAllTexture.GetTexture(Enum.Texture.FENETRE_MODE_ACHAT_ARME_SECONDAIRE_DROITE_NON_SELECTION))
         {
             _ArmeEquipee = null;
             // Seeded from the slot so that the first SetLabelArme shows the right text before

@@ -1,6 +1,5 @@
 using System;
 using Jeu.GestionTexture;
-using Jeu.Objet.Decor;
 using Jeu.Objet.Vaisseau.Joueur;
 using Jeu.Objet.Vaisseau.Ennemi;
 using Jeu.Deroulement;

@@ -42,10 +42,10 @@ namespace Jeu.Arme.PetitCalibre
             // which is used as the offset below.
             CBalle Balle = new CBalleTeteChercheuse(0, 0, 1, PossessionArme);
 
-            // The cosine of the angle scales the half-size to shift the spawn point off the
+            // The cosine and sine of the angle scale the half-size to shift the spawn point off the
             // position passed in.
             double PosX = X + System.Math.Cos(Angle) * Balle.CenterX;
-            double PosY = Y + System.Math.Cos(Angle) * Balle.CenterY;
+            double PosY = Y + System.Math.Sin(Angle) * Balle.CenterY;
             Balle.SetCenter(PosX, PosY);
 
             // Bullet joins the game's object table and is updated from there from then on.

@@ -1,5 +1,4 @@
 using System;
-using Jeu.Objet.Ennemi;
 using Jeu.Enum;
 
 namespace Jeu.Deroulement.Action

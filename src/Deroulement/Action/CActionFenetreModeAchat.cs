@@ -30,8 +30,8 @@ namespace Jeu.Deroulement.Action
                 CJeu.JeuEnCour.IsModeAchat = false;
             }
 
-            // Stays on ECRAN_DE_CHARGEMENT every step until QUIT is received.
-            return _IsQuit?StatutDeroulementAction.QUITTER:StatutDeroulementAction.ECRAN_DE_CHARGEMENT;
+            // Stays in progress every step until QUIT is received.
+            return _IsQuit?StatutDeroulementAction.ACTION_TERMINE:StatutDeroulementAction.ACTION_EN_COUR;
 		}
 
 		public override void Cmd(Commande cmd)

@@ -51,10 +51,12 @@ namespace Jeu.Deroulement.Action
 
         public override void Cmd(Commande cmd)
         {
-            // Quit goes to the base only and is not passed to the children.
+            // Quit goes to a shop window among the children, which it closes, else to the base
+            // only.
             if (cmd == Commande.QUIT)
             {
-                base.Cmd(cmd);
+                CAction achat = _ListeAction.Find(a => a.Type == TypeAction.FENETRE_MODE_ACHAT);
+                if (achat != null) achat.Cmd(cmd); else base.Cmd(cmd);
                 return;
             }
 

@@ -1,25 +1,19 @@
 using System;
 using Jeu.GestionTexture;
 using Microsoft.DirectX;
-using Jeu.Etoile;
 using Jeu.Arme;
 using Jeu.Arme.PetitCalibre;
 using Jeu.Objet.Vaisseau;
-using Jeu.Objet.Decor;
 using Jeu.Objet.Vaisseau.Joueur;
 using Jeu.Objet;
 using Jeu.Objet.Balle;
-using Jeu.GestionSon;
 using Jeu.Deroulement;
-using Jeu.Menu;
 using Jeu.Mouvement;
 using Jeu.Objet.Vaisseau.Ennemi;
 using Jeu.Enum;
 using Jeu.Inventaire.Objet.Arme;
 using Jeu.Inventaire.Objet.Ressource;
-using Jeu.GestionAffichage;
 using Jeu.Deroulement.Action;
-using Jeu.GestionFichier;
 
 namespace Jeu.Deroulement.Niveau
 {

@@ -41,7 +41,7 @@ namespace Jeu.Deroulement.Niveau
             
             Liste = new List<CObjet>();
             Liste.Add(new CCredit(Texture.CREDIT_MAXIMILIEN_RALTEVEX, 144));
-            Liste.Add(new CCredit(Texture.CREDIT_MATHIEU_GALDENO, 265));
+            Liste.Add(new CCredit(Texture.CREDIT_MATHIEU_GUILLEMOT, 265));
             Add(new CActionInsertionObjet(Liste));
 
             Add(new CActionAttente(1000));
@@ -54,7 +54,7 @@ namespace Jeu.Deroulement.Niveau
             
             Liste = new List<CObjet>();
             Liste.Add(new CCredit(Texture.CREDIT_MAXIMILIEN_RALTEVEX, 144));
-            Liste.Add(new CCredit(Texture.CREDIT_MATHIEU_GALDENO, 265));
+            Liste.Add(new CCredit(Texture.CREDIT_MATHIEU_GUILLEMOT, 265));
             Add(new CActionInsertionObjet(Liste));
 
             Add(new CActionAttente(1000));

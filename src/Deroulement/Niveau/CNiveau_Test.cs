@@ -9,7 +9,6 @@ using Jeu.Objet.Vaisseau.Ennemi;
 using Jeu.Objet.Vaisseau.Boss;
 using Jeu.Deroulement.Action;
 using Jeu.Affiche;
-using Jeu.Objet.Power;
 using Microsoft.DirectX.DirectDraw;
 
 namespace Jeu.Deroulement.Niveau

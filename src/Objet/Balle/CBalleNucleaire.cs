@@ -21,8 +21,8 @@ namespace Jeu.Objet.Balle
 		/// </summary>
 		private static Texture GetTextureFromPossession(Possession Possession)
 		{
-			return Possession == Enum.Possession.ENNEMI ? Texture.BALLE_NUCLEAIRE_ENNEMIE :
-				CJeu.JeuEnCour.Joueur.Skin == CJoueur.Skin.STANDARD ? Texture.BALLE_NUCLEAIRE_JOUEUR : Texture.BALLE_NUCLEAIRE_JOUEUR_SKIN_2;
+			return Possession == Enum.Possession.ENNEMI ? Texture.BALLE_GROSSE_ROUGE_01 :
+				CJeu.JeuEnCour.Joueur.Skin == Couleur.BLEU ? Texture.BALLE_GROSSE_BLEUE_02 : Texture.BALLE_GROSSE_VERTE_02;
 		}
 
 		/// <summary>

@@ -22,8 +22,8 @@ namespace Jeu.Objet.Balle
 		//*******************************************************************************************************
 		private static Texture GetTextureFromPossession(Possession Possession)
 		{
-			return (Possession == Enum.Possession.ENNEMI?Texture.BALLE_STANDARD_ENNEMIE: 
-				CJeu.JeuEnCour.Joueur.Skin == CJoueur.Skin.STANDARD ? Texture.BALLE_STANDARD_JOUEUR : Texture.BALLE_STANDARD_JOUEUR_SKIN_2);
+			return (Possession == Enum.Possession.ENNEMI?Texture.BALLE_PETITE_ROUGE_01: 
+				CJeu.JeuEnCour.Joueur.Skin == Couleur.BLEU ? Texture.BALLE_PETITE_BLEUE_01 : Texture.BALLE_PETITE_VERTE_01);
 		}
 
 		public void SetViseur()

@@ -40,7 +40,7 @@ namespace Jeu.Affiche.ModeAchat.Composant
 
       private void SetIsNbSuffisant()
       {
-         bool isNb = CJeu.JeuEnCour._Joueur.Inventaire.ContientAssezObjet(_ObjInventaire);
+         bool isNb = CJeu.JeuEnCour.Joueur.Inventaire.ContientAssezObjet(_ObjInventaire);
          // Leaves the dirty flag unset when nothing changed, so there is no useless redraw.
          if (_IsNbSuffisant == isNb) return;
          _IsNbSuffisant = isNb;

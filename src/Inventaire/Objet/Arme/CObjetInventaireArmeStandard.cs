@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Jeu.Enum;
 using Jeu.Arme.PetitCalibre;
 using Jeu.Inventaire.Objet.Ressource;
-using Jeu.GestionAffichage;
 
 namespace Jeu.Inventaire.Objet.Arme
 {

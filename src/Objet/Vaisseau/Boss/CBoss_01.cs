@@ -119,7 +119,7 @@ namespace Jeu.Objet.Vaisseau.Boss
 		/// <summary>
 		/// Any change in health, healing included, makes the boss flash.
 		/// </summary>
-		public override int AddPV(int PV)
+		public override int AddPV(double PV)
 		{
 			this.SetTouche();
 			return base.AddPV (PV);

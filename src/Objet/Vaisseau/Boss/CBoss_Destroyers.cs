@@ -53,7 +53,7 @@ namespace Jeu.Objet.Vaisseau.Boss
             }
 
             _IsFire = true;
-            _Sprite = CAllTexture.GetSprite(Texture.BOSS_DESTROYERS);
+            _Sprite = CAllTexture.GetSprite(Texture._00_03_BOSS_DESTROYERS);
             // The armed sprite can differ in size, so the height is reread, and the weapon mounts
             // are then moved to the new bottom edge.
             _Height = Skin.Height;

@@ -5,7 +5,6 @@ using Jeu.Enum;
 using Jeu.GestionTexture;
 using Jeu.Objet.Balle;
 using Jeu.Objet.ConteneurArme;
-using Jeu.Idle;
 using Jeu.Mouvement;
 using Jeu.Arme;
 
@@ -72,9 +71,9 @@ namespace Jeu.Objet.Vaisseau.Ennemi
 
         public static CVaisseauEnnemi GetVaisseauEnnemi(int NivPV, int NivVit, CTrack Track)
         {
-            // Next(0, 2) returns 0 or 1, so this picks one of the two enemy types right after
-            // VAISSEAUENNEMI_EYE in the enum. It relies on DESTROYER coming directly after EYE.
-            int vtype = (int)TypeObjet.VAISSEAUENNEMI_EYE + CJeu.rnd.Next(0, 2);
+            // Next(0, 2) returns 0 or 1, so this picks DESTROYER or EYE, which follows it directly
+            // in the enum.
+            int vtype = (int)TypeObjet.VAISSEAUENNEMI_DESTROYER + CJeu.rnd.Next(0, 2);
             CVaisseauEnnemi vaisseau = null;
             switch ((TypeObjet)vtype)
             {

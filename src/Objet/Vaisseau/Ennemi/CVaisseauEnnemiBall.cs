@@ -2,12 +2,10 @@ using System;
 using Microsoft.DirectX;
 using Microsoft.DirectX.AudioVideoPlayback;
 using Jeu.GestionTexture;
-using Jeu.Src;
 using Jeu.Enum;
 using Jeu.Arme;
 using Jeu.Mouvement;
 using Jeu.Objet.ConteneurArme;
-using Jeu.Objet.Bonus;
 using Jeu.Inventaire;
 
 namespace Jeu.Objet.Vaisseau.Ennemi

@@ -2,7 +2,6 @@ using Jeu.Enum;
 using Jeu.GestionTexture;
 using Jeu.Objet.Balle;
 using Jeu.Objet.ConteneurArme;
-using Jeu.Idle;
 using Jeu.Mouvement;
 
 namespace Jeu.Objet.Vaisseau.Ennemi

@@ -1,0 +1,23 @@
+using System;
+using Jeu.Enum;
+
+namespace Jeu.Mouvement
+{
+	class CMouvementHaut : CMouvement
+	{
+		public const int DistanceFixe = 60;
+		/// <summary>
+		/// Angle -PI/2 points up the screen because Y grows downward.
+		/// </summary>
+		public CMouvementHaut(double Distance)
+			 : base(-Math.PI / 2, Distance)
+		{
+			_Type = TypeMouvement.HAUT;
+		}
+
+		public CMouvementHaut()
+			: this(DistanceFixe)
+		{
+		}
+	}
+}
