@@ -2,7 +2,6 @@
 // with System.Drawing; a draw onto the primary surface shows the frame in the game's Form.
 using System;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -110,10 +109,9 @@ namespace Microsoft.DirectX.DirectDraw
         private static readonly Font _Police = new Font(FontFamily.GenericSansSerif, 10);
         private readonly int _Largeur;
         private readonly int _Hauteur;
-        private readonly int[] _Pixels;
-        private GCHandle _Handle;
-        private readonly Bitmap _Bitmap;
+        private int[] _Pixels;
         private Device _Primaire;
+        private Bitmap _Ecran;
         private Surface _Arriere;
         private int _Cle;
         private bool _AvecCle;
@@ -124,8 +122,6 @@ namespace Microsoft.DirectX.DirectDraw
             _Largeur = Largeur;
             _Hauteur = Hauteur;
             _Pixels = new int[Largeur * Hauteur];
-            _Handle = GCHandle.Alloc(_Pixels, GCHandleType.Pinned);
-            _Bitmap = new Bitmap(Largeur, Hauteur, Largeur * 4, PixelFormat.Format32bppArgb, _Handle.AddrOfPinnedObject());
         }
 
         public Surface(SurfaceDescription Description, Device Device)
@@ -138,12 +134,15 @@ namespace Microsoft.DirectX.DirectDraw
         public Surface(Bitmap Image, SurfaceDescription Description, Device Device)
             : this(Image.Width, Image.Height)
         {
-            using (Graphics g = Graphics.FromImage(_Bitmap))
-            {
-                g.CompositingMode = CompositingMode.SourceCopy;
-                g.InterpolationMode = InterpolationMode.NearestNeighbor;
-                g.DrawImage(Image, new Rectangle(0, 0, _Largeur, _Hauteur));
-            }
+            Lire(Image, _Pixels);
+        }
+
+        private static void Lire(Bitmap Image, int[] Pixels)
+        {
+            BitmapData d = Image.LockBits(new Rectangle(0, 0, Image.Width, Image.Height), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+            for (int y = 0; y < Image.Height; y++)
+                Marshal.Copy(d.Scan0 + y * d.Stride, Pixels, y * Image.Width, Image.Width);
+            Image.UnlockBits(d);
         }
 
         public Clipper Clipper
@@ -186,7 +185,8 @@ namespace Microsoft.DirectX.DirectDraw
 
         /// <summary>
         /// Copies Src onto Dest, stretched to nearest neighbour and clipped to both surfaces; with
-        /// KeySource the pixels of the source's colour key are left out.
+        /// KeySource the pixels of the source's colour key are left out. On the primary surface
+        /// the frame is then shown in the window.
         /// </summary>
         public void Draw(Rectangle Dest, Surface Source, Rectangle Src, DrawFlags Flags)
         {
@@ -209,15 +209,51 @@ namespace Microsoft.DirectX.DirectDraw
                 }
             }
             if (_Primaire != null && _Primaire._Form != null && !_Primaire._Form.IsDisposed)
-                using (Graphics g = _Primaire._Form.CreateGraphics())
-                    g.DrawImageUnscaled(_Bitmap, 0, 0);
+                Affiche();
         }
 
+        private void Affiche()
+        {
+            if (_Ecran == null)
+                _Ecran = new Bitmap(_Largeur, _Hauteur, PixelFormat.Format32bppArgb);
+            BitmapData d = _Ecran.LockBits(new Rectangle(0, 0, _Largeur, _Hauteur), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
+            for (int y = 0; y < _Hauteur; y++)
+                Marshal.Copy(_Pixels, y * _Largeur, d.Scan0 + y * d.Stride, _Largeur);
+            _Ecran.UnlockBits(d);
+            using (Graphics g = _Primaire._Form.CreateGraphics())
+                g.DrawImageUnscaled(_Ecran, 0, 0);
+        }
+
+        /// <summary>
+        /// Writes Text in the fore colour, its top left at X, Y.
+        /// </summary>
         public void DrawText(int X, int Y, string Text, bool ResetPosition)
         {
-            using (Graphics g = Graphics.FromImage(_Bitmap))
-            using (Brush b = new SolidBrush(_ForeColor))
-                g.DrawString(Text, _Police, b, X, Y);
+            Size t;
+            using (Bitmap b = new Bitmap(1, 1))
+            using (Graphics g = Graphics.FromImage(b))
+                t = Size.Ceiling(g.MeasureString(Text, _Police));
+            if (t.Width == 0 || t.Height == 0)
+                return;
+            int[] texte = new int[t.Width * t.Height];
+            using (Bitmap b = new Bitmap(t.Width, t.Height, PixelFormat.Format32bppArgb))
+            {
+                using (Graphics g = Graphics.FromImage(b))
+                using (Brush brush = new SolidBrush(_ForeColor))
+                {
+                    g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
+                    g.DrawString(Text, _Police, brush, 0, 0);
+                }
+                Lire(b, texte);
+            }
+            Rectangle visible = Rectangle.Intersect(new Rectangle(X, Y, t.Width, t.Height), new Rectangle(0, 0, _Largeur, _Hauteur));
+            for (int y = visible.Top; y < visible.Bottom; y++)
+                for (int x = visible.Left; x < visible.Right; x++)
+                {
+                    int p = texte[(y - Y) * t.Width + x - X];
+                    if ((p >> 24 & 0xFF) >= 128)
+                        _Pixels[y * _Largeur + x] = p | unchecked((int)0xFF000000);
+                }
         }
 
         public void ColorFill(Rectangle Zone, Color Couleur)
@@ -231,10 +267,9 @@ namespace Microsoft.DirectX.DirectDraw
 
         public void Dispose()
         {
-            if (!_Handle.IsAllocated)
-                return;
-            _Bitmap.Dispose();
-            _Handle.Free();
+            if (_Ecran != null)
+                _Ecran.Dispose();
+            _Ecran = null;
         }
     }
 }
