@@ -57,10 +57,10 @@ namespace Jeu.Tests
         /// <summary>
         /// Passes until the condition holds, at most Max of them.
         /// </summary>
-        public bool ToursJusqua(Func<bool> Condition, int Max = 3000)
+        public bool ToursJusqua(Func<bool> Condition, int Max = 3000, Commande Cmd = Commande.NO_COMMANDE)
         {
             for (int i = 0; i < Max && !Condition(); i++)
-                Tour(Commande.NO_COMMANDE);
+                Tour(Cmd);
             return Condition();
         }
 
