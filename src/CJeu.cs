@@ -189,9 +189,9 @@ namespace Jeu
         private void AddDecor()
         {
             double Tirage = rnd.NextDouble();
-            if (Tirage < 0.003)
+            if (Tirage < 0.001)
                 _TabObj.AddObj(new CPlanete());
-            else if (Tirage < 0.006)
+            else if (Tirage < 0.002)
                 _TabObj.AddObj(new CGalaxie());
             else if (Tirage < 0.05)
                 _TabObj.AddObj(new CEtoileGrosse());
