@@ -53,17 +53,18 @@ namespace Microsoft.DirectX.DirectDraw
         public int ColorSpaceLowValue { get; set; }
     }
 
+    /// <summary>
+    /// Every draw is clipped to its surfaces already.
+    /// </summary>
     public class Clipper
     {
-        private Form _Window;
-
         public Clipper(Device Device)
         {
         }
 
         public Form Window
         {
-            set { _Window = value; }
+            set { }
         }
     }
 
