@@ -13,11 +13,13 @@ namespace Jeu.Inventaire.Objet
     {
         protected TypeObjetInventaire _SousTypeObjetInventaire;
         protected TypeObjetInventaire _TypeObjetInventaire;
+        protected Texture _Skin;
 
-        public CObjetInventaire(TypeObjetInventaire SousType, TypeObjetInventaire Type)
+        public CObjetInventaire(TypeObjetInventaire SousType, TypeObjetInventaire Type, Texture Skin)
         {
             _SousTypeObjetInventaire = SousType;
             _TypeObjetInventaire = Type;
+            _Skin = Skin;
         }
 
         public TypeObjetInventaire SousTypeObjetInventaire
@@ -32,7 +34,11 @@ namespace Jeu.Inventaire.Objet
 
         public abstract string Nom { get; }
         public abstract string Information { get; }
-        public abstract CTexture Skin { get; }
+
+        public CTexture Skin
+        {
+            get { return CAllTexture.GetTexture(_Skin); }
+        }
 
         /// <summary>
         /// Uses one unit, or the weapon.

@@ -1,5 +1,4 @@
 using Jeu.Enum;
-using Jeu.GestionTexture;
 using Jeu.Arme;
 using Jeu.Arme.PetitCalibre;
 using Jeu.Arme.GrosCalibre;
@@ -12,14 +11,12 @@ namespace Jeu.Inventaire.Objet.Arme
     abstract class CObjetInventaireArme : CObjetInventaire
     {
         protected CArme _Arme;
-        protected Texture _Skin;
         protected bool _IsConsome;
 
         public CObjetInventaireArme(CArme Arme, TypeObjetInventaire Type, Texture Skin)
-            : base(TypeObjetInventaire.ARME, Type)
+            : base(TypeObjetInventaire.ARME, Type, Skin)
         {
             _Arme = Arme;
-            _Skin = Skin;
             _IsConsome = false;
         }
 
@@ -41,11 +38,6 @@ namespace Jeu.Inventaire.Objet.Arme
         public override string Information
         {
             get { return _Arme.Information; }
-        }
-
-        public override CTexture Skin
-        {
-            get { return CAllTexture.GetTexture(_Skin); }
         }
 
         public override void Consomer()

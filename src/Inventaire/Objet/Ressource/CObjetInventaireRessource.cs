@@ -1,5 +1,4 @@
 using Jeu.Enum;
-using Jeu.GestionTexture;
 
 namespace Jeu.Inventaire.Objet.Ressource
 {
@@ -11,16 +10,14 @@ namespace Jeu.Inventaire.Objet.Ressource
         protected int _NbElement;
         protected string _Nom;
         protected string _Information;
-        protected Texture _Skin;
         protected double _Probabilite;
 
         public CObjetInventaireRessource(TypeObjetInventaire Type, int NbElement, string Nom, string Information, Texture Skin, double Probabilite)
-            : base(TypeObjetInventaire.RESSOURCE, Type)
+            : base(TypeObjetInventaire.RESSOURCE, Type, Skin)
         {
             _NbElement = NbElement;
             _Nom = Nom;
             _Information = Information;
-            _Skin = Skin;
             _Probabilite = Probabilite;
         }
 
@@ -42,11 +39,6 @@ namespace Jeu.Inventaire.Objet.Ressource
         public override string Information
         {
             get { return _Information; }
-        }
-
-        public override CTexture Skin
-        {
-            get { return CAllTexture.GetTexture(_Skin); }
         }
 
         public override void Consomer()
