@@ -10,12 +10,7 @@ namespace Jeu
     {
         public void InitializeComponent()
         {
-            Text = "Project 2008";
             BackColor = Color.Black;
-            FormBorderStyle = FormBorderStyle.None;
-            StartPosition = FormStartPosition.Manual;
-            Location = new Point(0, 0);
-            ClientSize = new Size(Affiche.CAffiche._screenWidth, Affiche.CAffiche._screenHeight);
         }
     }
 }

@@ -1,11 +1,14 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using Jeu.Affiche.MenuJoueur;
 using Jeu.Affiche.ModeAchat;
 using Jeu.Affiche.ModeAchat.Composant;
 using Jeu.Arme.PetitCalibre;
+using Jeu.Deroulement;
 using Jeu.Deroulement.Action;
+using Jeu.Deroulement.Niveau;
 using Jeu.Enum;
 using Jeu.Inventaire;
 using Jeu.Inventaire.Objet;
@@ -88,9 +91,13 @@ namespace Jeu.Tests
             {
                 p.Tour(Commande.NO_COMMANDE);
                 CInventaire inv = p.Jeu.Joueur.Inventaire;
-                inv.AddListeObjet(new List<CObjetInventaire> { new CObjetInventaireDiament(2), new CObjetInventaireMetal(8), new CObjetInventaireDeuterium(4) });
+                inv.AddListeObjet(new List<CObjetInventaire> { new CObjetInventaireDiament(2), new CObjetInventaireMetal(8), new CObjetInventaireDeuterium(4),
+                    new CObjetInventaireBatterie(1), new CObjetInventairePanneauSolaire(1), new CObjetInventaireSystemeRefroidissement(1),
+                    new CObjetInventaireCatalyseurEnergie(1), new CObjetInventaireCapteurMouvement(1), new CObjetInventaireMaxium(1) });
                 CFrame.SetMainFrame(FrameMenuAchat.CHANTIER);
                 p.Tour(Commande.NO_COMMANDE);
+                Clic(p, 280, 330);
+                Clic(p, 545, 330);
                 ClicObjet(p, TypeObjetInventaire.ARME_STANDARD);
                 Assert.Equal(SelectionMenuAchat.ARME_STANDARD, CFrame.MainFrame.GetSelection);
                 Clic(p, 500, 385);
@@ -167,19 +174,36 @@ namespace Jeu.Tests
             }
         }
 
+        /// <summary>
+        /// In the prelude's shop tutorial Escape asks to confirm over the open shop and NON closes
+        /// the box; once the tutorial has ended Escape closes the shop and level 01 starts.
+        /// </summary>
         [Fact]
-        public void EchapFermeLaBoutiqueDuPreludeMemeDansUneActionMultiple()
+        public void EchapDansLeTutorielDuPreludeDemandeConfirmationPuisFermeLaBoutique()
         {
-            using (CPartie p = new CPartie("Test"))
+            using (CPartie p = new CPartie("Debut"))
             {
-                CActionMultiple multiple = new CActionMultiple(new CActionAttente(100000));
-                multiple.Add(new CActionFenetreModeAchat());
-                multiple.Deroulement();
+                CNiveau niveau = (CNiveau)typeof(CDeroulementJeu).GetField("_Niveau", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(p.Jeu.DeroulementJeu);
+                niveau.ListeAction.RemoveRange(0, niveau.ListeAction.Count - 1);
+                p.Tour(Commande.NO_COMMANDE);
                 Assert.True(p.Jeu.IsModeAchat);
-                multiple.Cmd(Commande.QUIT);
-                multiple.Deroulement();
+                Assert.True(p.ToursJusqua(() => p.Jeu.TabBulleTexte.NbBulleTexte == 1));
+                p.Tour(Commande.QUIT);
+                Assert.True(p.Jeu.IsInAttenteConfirmationQuitter);
+                CPartie.Clique(178 + 300 - 227 + 243 + 10, 300 - 100 + 145 + 10);
+                Assert.False(p.Jeu.IsInAttenteConfirmationQuitter);
+                p.Tour(Commande.NO_COMMANDE);
+                Assert.True(p.Jeu.IsModeAchat);
+
+                List<CAction> enfants = (List<CAction>)typeof(CActionMultiple).GetField("_ListeAction", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(niveau.ListeAction[0]);
+                ((CActionSuccessive)enfants[0]).ListeAction.Clear();
+                p.Tour(Commande.NO_COMMANDE);
+                p.Tour(Commande.QUIT);
+                p.Tour(Commande.NO_COMMANDE);
                 Assert.False(p.Jeu.IsModeAchat);
                 Assert.False(p.Jeu.IsInAttenteConfirmationQuitter);
+                Assert.Equal(StatutDeroulementJeu.FENETRE_MISSION, p.Jeu.StatutJeu);
+                Assert.Equal("C’est la guerre !", p.Jeu.DeroulementJeu.TitreMission);
             }
         }
 

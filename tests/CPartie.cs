@@ -87,5 +87,15 @@ namespace Jeu.Tests
             typeof(Control).GetMethod(Appuyee ? "OnKeyDown" : "OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(CAffiche._MaForm, new object[] { new KeyEventArgs(Touche) });
         }
+
+        /// <summary>
+        /// A click in the game's window at this point of the screen.
+        /// </summary>
+        public static void Clique(int X, int Y)
+        {
+            Cursor.Position = new System.Drawing.Point(X, Y);
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(CAffiche._MaForm, new object[] { EventArgs.Empty });
+        }
     }
 }

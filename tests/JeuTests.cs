@@ -96,9 +96,7 @@ namespace Jeu.Tests
             {
                 p.Tour(Commande.QUIT);
                 Assert.True(p.Jeu.IsInAttenteConfirmationQuitter);
-                Cursor.Position = new System.Drawing.Point(178 + 300 - 227 + 243 + 10, 300 - 100 + 145 + 10);
-                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(Affiche.CAffiche._MaForm, new object[] { System.EventArgs.Empty });
+                CPartie.Clique(178 + 300 - 227 + 243 + 10, 300 - 100 + 145 + 10);
                 Assert.False(p.Jeu.IsInAttenteConfirmationQuitter);
                 p.Tour(Commande.QUIT);
                 Assert.True(p.Jeu.IsInAttenteConfirmationQuitter);

@@ -120,8 +120,8 @@ namespace Jeu.Affiche
 
 		/// <summary>
 		/// Handles both single and double clicks. In purchase mode the point is converted to
-		/// playfield coordinates before the frame sees it, and that shifted point is also what the
-		/// quit box receives.
+		/// playfield coordinates before the frame sees it; the quit box receives the point in the
+		/// window.
 		/// </summary>
 		private void _MaForm_Click(object sender, EventArgs e)
 		{
@@ -134,7 +134,7 @@ namespace Jeu.Affiche
 
             if (CJeu.JeuEnCour.IsInAttenteConfirmationQuitter)
             {
-                StatutFenetreQuitterConfirmation statut = _FenetreQuitterConfirmation.Click(Pt);
+                StatutFenetreQuitterConfirmation statut = _FenetreQuitterConfirmation.Click(Cursor.Position);
                 if (statut == StatutFenetreQuitterConfirmation.OUI)
                     CJeu.JeuEnCour.QuitGame();
                 else if (statut == StatutFenetreQuitterConfirmation.NON)

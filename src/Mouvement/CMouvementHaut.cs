@@ -5,7 +5,6 @@ namespace Jeu.Mouvement
 {
 	class CMouvementHaut : CMouvement
 	{
-		public const int DistanceFixe = 60;
 		/// <summary>
 		/// Angle -PI/2 points up the screen because Y grows downward.
 		/// </summary>
@@ -13,11 +12,6 @@ namespace Jeu.Mouvement
 			 : base(-Math.PI / 2, Distance)
 		{
 			_Type = TypeMouvement.HAUT;
-		}
-
-		public CMouvementHaut()
-			: this(DistanceFixe)
-		{
 		}
 	}
 }

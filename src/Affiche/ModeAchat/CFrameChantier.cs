@@ -247,8 +247,8 @@ namespace Jeu.Affiche.ModeAchat
       // Holds the index of the last page, not a page count: 8 entries per list page and 2 per
       // build-cost page. For example 6 weapons give (6-1)/8 = 0 and 9 give (9-1)/8 = 1. An empty
       // list gives (0-1)/8, which C# truncates to 0.
-      _NbPageListeArme = (CJeu.JeuEnCour.Joueur.Inventaire.GetListeObjetInventaireArme().Count - 1) / 8;
-      _NbPageListeRessource = (CJeu.JeuEnCour.Joueur.Inventaire.GetListeObjetInventaireRessource().Count - 1) / 8;
+      _NbPageListeArme = (GetListObjInvArme().Count - 1) / 8;
+      _NbPageListeRessource = (GetListObjInvRessource().Count - 1) / 8;
       // With no selection there is no cost list, so the page index is pinned to 0.
       _NbPageListeRessourcePourConstruire = _IsObjetNull ? 0 : (_Objet.GetListObjPourConstruire().Count - 1) / 2;
     }

@@ -51,12 +51,14 @@ namespace Jeu.Deroulement.Action
 
         public override void Cmd(Commande cmd)
         {
-            // Quit goes to a shop window among the children, which it closes, else to the base
-            // only.
+            // Quit goes to a shop window left alone among the children, which it closes, else to
+            // the base only.
             if (cmd == Commande.QUIT)
             {
-                CAction achat = _ListeAction.Find(a => a.Type == TypeAction.FENETRE_MODE_ACHAT);
-                if (achat != null) achat.Cmd(cmd); else base.Cmd(cmd);
+                if (_ListeAction.Count == 1 && _ListeAction[0].Type == TypeAction.FENETRE_MODE_ACHAT)
+                    _ListeAction[0].Cmd(cmd);
+                else
+                    base.Cmd(cmd);
                 return;
             }
 
