@@ -103,10 +103,14 @@ namespace Jeu
 
         public void Dispose()
         {
-            _Affiche.Close();
-            _Sons.StopDuSon();
-            _Sons.Dispose();
-            _Clavier.Dispose();
+            // Init may have stopped before some of these were made.
+            if (_Affiche != null) _Affiche.Close();
+            if (_Sons != null)
+            {
+                _Sons.StopDuSon();
+                _Sons.Dispose();
+            }
+            if (_Clavier != null) _Clavier.Dispose();
         }
 
         /// <summary>
@@ -202,6 +206,7 @@ namespace Jeu
                 _Sons.LectureDuSon();
 
                 myThread = new Thread(new ThreadStart(this.ThreadLoop));
+                myThread.Start();
                 
 
                 while (!_Jeu.IsGameOver)
@@ -215,6 +220,7 @@ namespace Jeu
                     {
                         // Exit leaves the loop before the pause and update steps.
                         CJeu.JeuEnCour.QuitGame();
+                        mutex.ReleaseMutex();
                         break;
                     }
 

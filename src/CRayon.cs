@@ -179,7 +179,7 @@ namespace Jeu
                         else
                             return true;
                     }
-                    else if (Y < GetY(X) - _Amplitude)
+                    else if (Y + Height < GetY(X) - _Amplitude)
                         return false;
                     else
                         return true;
@@ -194,7 +194,7 @@ namespace Jeu
                         else
                             return true;
                     }
-                    else if (Y + Height < GetY(X) - _Amplitude)
+                    else if (Y + Height < GetY(X + Width) - _Amplitude)
                         return false;
                     else
                         return true;
@@ -242,7 +242,7 @@ namespace Jeu
                         else
                             return true;
                     }
-                    else if (X < GetX(Y) - _Amplitude)
+                    else if (X + Width < GetX(Y) - _Amplitude)
                         return false;
                     else
                         return true;
@@ -257,7 +257,7 @@ namespace Jeu
                         else
                             return true;
                     }
-                    else if (X + Width < GetX(Y) - _Amplitude)
+                    else if (X + Width < GetX(Y + Height) - _Amplitude)
                         return false;
                     else
                         return true;

@@ -174,6 +174,33 @@ namespace Jeu.Tests
             }
         }
 
+        [Fact]
+        public void ChangerDArmeMontreLeNiveauDeLaNouvelle()
+        {
+            using (CPartie p = new CPartie("Test"))
+            {
+                p.Tour(Commande.NO_COMMANDE);
+                Objet.Vaisseau.Joueur.CVaisseauJoueur v = p.Jeu.Joueur.Vaisseau;
+                Dictionary<FrameMenuAchat, Objet.ConteneurArme.CConteneurArme> panneaux = new Dictionary<FrameMenuAchat, Objet.ConteneurArme.CConteneurArme>
+                {
+                    { FrameMenuAchat.ARME_PRINCIPALE_SELECTION, v.ConteneurArmePrincipal },
+                    { FrameMenuAchat.ARME_SECONDAIRE_GAUCHE_SELECTION, v.ConteneurArmeSecondaireGauche },
+                    { FrameMenuAchat.ARME_SECONDAIRE_DROITE_SELECTION, v.ConteneurArmeSecondaireDroite }
+                };
+                foreach (KeyValuePair<FrameMenuAchat, Objet.ConteneurArme.CConteneurArme> c in panneaux)
+                {
+                    CFrame.SetMainFrame(c.Key);
+                    CLabel niveau = (CLabel)CFrame.MainFrame.GetType().GetField("_LabelNivVitesseTir", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(CFrame.MainFrame);
+                    c.Value.Arme = new CArmeStandard(Possession.JOUEUR, 10);
+                    p.Tour(Commande.NO_COMMANDE);
+                    Assert.Equal("MAX", niveau.getTexte());
+                    c.Value.Arme = new CArmeStandardAvecViseur(Possession.JOUEUR, 10);
+                    p.Tour(Commande.NO_COMMANDE);
+                    Assert.Equal("10", niveau.getTexte());
+                }
+            }
+        }
+
         /// <summary>
         /// In the prelude's shop tutorial Escape asks to confirm over the open shop and NON closes
         /// the box; once the tutorial has ended Escape closes the shop and level 01 starts.
@@ -227,6 +254,19 @@ namespace Jeu.Tests
                 Assert.DoesNotContain(stock, o => o.TypeObjetInventaire == TypeObjetInventaire.CONTENEUR || o.TypeObjetInventaire == TypeObjetInventaire.RANDOM);
                 Assert.InRange(stock.Single(o => o.TypeObjetInventaire == TypeObjetInventaire.METAL).NbElement, 70, 130);
                 Assert.InRange(stock.Sum(o => o.NbElement), 150, 250);
+
+                inv = new CInventaire();
+                inv.AddObjet(new CObjetInventaireConteneur(1));
+                inv.AddObjet(new CObjetInventaireMetal(2));
+                inv.SetSelection(1);
+                inv.DetruireAt(0);
+                Assert.Equal(TypeObjetInventaire.METAL, inv.GetObjetSelection().TypeObjetInventaire);
+                inv = new CInventaire();
+                inv.AddObjet(new CObjetInventaireConteneur(1));
+                inv.AddObjet(new CObjetInventaireMetal(2));
+                inv.SetSelection(0);
+                inv.DetruireSelection();
+                Assert.Null(inv.GetObjetSelection());
             }
         }
 

@@ -93,11 +93,16 @@ namespace Jeu.Tests
             using (CPartie p = new CPartie("Credit"))
             {
                 CVaisseauEnnemi e = Ennemi(p, 1, new CTrack(new CMouvementDroite(50)), 100, 100);
+                CTrack t = new CTrack(new CMouvementStop(100));
+                t.Add(new CMouvementBoucle(0, 1));
+                CVaisseauEnnemi arret = Ennemi(p, 1, t, 300, 100);
                 double x = e.X;
                 p.Tours(10);
                 Assert.Equal(x + 50, e.X, 6);
+                Assert.False(arret.IsRemove);
                 p.Tour(Commande.NO_COMMANDE);
                 Assert.True(e.IsRemove);
+                Assert.True(arret.IsRemove);
                 Assert.Equal(0, p.Compte(TypeObjet.EXPLOSION));
                 Assert.Equal(0, p.Jeu.Joueur.Score);
             }
@@ -135,6 +140,31 @@ namespace Jeu.Tests
                 Assert.True(e.PV < 50);
                 Assert.Equal(Possession.JOUEUR, b.PossessionObj);
                 Assert.True(b.DepY < 0);
+            }
+        }
+
+        /// <summary>
+        /// Beams shallow and steep, each way, through the middle of a box wider or taller than
+        /// the band: ship centre, target centre, then the box.
+        /// </summary>
+        [Fact]
+        public void LeRayonToucheUnObjetQuiLeTraverse()
+        {
+            using (CPartie p = new CPartie("Credit"))
+            {
+                CVaisseauEnnemi e = Ennemi(p, 50, new CTrack(new CMouvementStop()), 0, 0);
+                int[][] cas = {
+                    new[] { 500, 500, 100, 300, 300, 350, 10, 200 },
+                    new[] { 100, 500, 500, 300, 300, 330, 100, 40 },
+                    new[] { 500, 500, 400, 100, 350, 300, 200, 10 },
+                    new[] { 400, 500, 500, 100, 380, 300, 50, 100 } };
+                foreach (int[] c in cas)
+                {
+                    p.Jeu.Joueur.Vaisseau.SetCenter(c[0], c[1]);
+                    e.SetCenter(c[2], c[3]);
+                    CRayon.ActualiseFonction();
+                    Assert.True(CRayon.Collision(c[4], c[5], c[6], c[7]));
+                }
             }
         }
 

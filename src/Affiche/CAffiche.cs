@@ -272,7 +272,7 @@ namespace Jeu.Affiche
 					{
 						_inputDevice.Acquire();
 					}
-					catch (InputLostException)
+					catch (Microsoft.DirectX.DirectXException)
 					{
 						continue;
 					}
@@ -615,8 +615,8 @@ namespace Jeu.Affiche
 
         /// <summary>
         /// Bitmap font: each glyph is a 14-pixel-wide cell in a strip, picked by its offset from
-        /// 'a', 'A' or '0'. Pourcent scales the cell, so 50 gives 7-pixel glyphs. Other characters
-        /// advance by one cell.
+        /// 'a', 'A' or '0'. Pourcent scales the cell, so 50 gives 7-pixel glyphs. Other characters,
+        /// accented letters among them, advance by one cell.
         /// </summary>
         public static void AfficheString(Surface Surf, string Str, int X, int Y, int Pourcent)
         {
@@ -626,7 +626,7 @@ namespace Jeu.Affiche
 
             for (int i = 0; i < Str.Length; i++)
             {
-                if (!Char.IsLetterOrDigit(Str[i]))
+                if (!Char.IsLetterOrDigit(Str[i]) || Str[i] > 'z')
                 {
                     X += w;
                     continue;
@@ -638,8 +638,6 @@ namespace Jeu.Affiche
                 {
                     if(Char.IsLower(Str[i]))
                     {
-                        // Letters with no matching cell in the strip, such as accented letters,
-                        // give an offset outside 0..25 cells.
                         rx = ((int)Str[i]-(int)'a')*14;
                         LetterTexture = CAllTexture.GetTexture(Texture.LETTRES_MINUSCULES);
                     }
@@ -701,9 +699,13 @@ namespace Jeu.Affiche
             if ((CJeu.JeuEnCour.Cmd & (int)Commande.PAUSE) > 0)
                 CJeu.JeuEnCour.SetPause(!CJeu.JeuEnCour.IsInPause);
 
-            // Pause est priorisé par rapport à AfficheMenu
+            // Pause est priorisé par rapport à AfficheMenu; a lost display is still restored, which
+            // also resumes the shop.
             if (CJeu.JeuEnCour.IsInPause)
+            {
+                if (_needRestore) DisplayFrame(tickDifference);
                 return false;
+            }
 
             //On effectue pour le joueur les commandes du joueur
             CJeu.JeuEnCour.Joueur.EffectueCmd(CJeu.JeuEnCour.Cmd);
@@ -735,8 +737,8 @@ namespace Jeu.Affiche
             if (CJeu.JeuEnCour.IsGameOver)
 	            return true;
 
-            // Pause est priorisé par rapport à AfficheMenu
-            if (CJeu.JeuEnCour.IsInPause)
+            // Pause est priorisé par rapport à AfficheMenu, but a lost display is still restored
+            if (CJeu.JeuEnCour.IsInPause && !_needRestore)
                 return false;
 
 			//Affichage de la frame

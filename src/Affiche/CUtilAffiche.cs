@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using Microsoft.DirectX.DirectDraw;
 using System.Drawing;
 using Message = System.Windows.Forms.Message;
@@ -9,6 +10,16 @@ namespace Jeu.Affiche
 {
     class CUtilAffiche
     {
+        private static ConditionalWeakTable<Font, object> _HandlesFont = new ConditionalWeakTable<Font, object>();
+
+        /// <summary>
+        /// A font's handle is made on its first use and kept with the font, so redraws make none.
+        /// </summary>
+        public static IntPtr GetHandleFont(Font Police)
+        {
+            return (IntPtr)_HandlesFont.GetValue(Police, f => f.ToHfont());
+        }
+
         /// <summary>
         /// Draws Str word-wrapped inside RectDest. Any failure is written to the console and then
         /// thrown again.
@@ -108,7 +119,7 @@ namespace Jeu.Affiche
             // false when not even one fits.
             int NbLigneMax = RectDest.Height / Police.Height;
             if (NbLigneMax < 1) return false;
-            Surf.FontHandle = Police.ToHfont();
+            Surf.FontHandle = GetHandleFont(Police);
             String[] LstStr = Str.Split('\n');
             int NbLigne = 0;
             // Text beyond NbLigneMax lines is dropped, and the method still returns true.

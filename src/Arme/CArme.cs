@@ -53,8 +53,9 @@ namespace Jeu.Arme
         public void SetVitesseTir() 
         {
             // The double cast keeps the level ratio fractional. For example, a max rate of 10 at
-            // level 3 of 5 gives 6, and the wait becomes (int)(1000 / 6) = 166.
-            _VitesseTir = _VitesseTirNivMax * (_NivVitesseTir / (double)_NivMaxVitesseTir);
+            // level 3 of 5 gives 6, and the wait becomes (int)(1000 / 6) = 166. A max level of 0
+            // (no weapon) gives a rate of 0.
+            _VitesseTir = _NivMaxVitesseTir == 0 ? 0 : _VitesseTirNivMax * (_NivVitesseTir / (double)_NivMaxVitesseTir);
         }
 
         public bool NivVitesseTirSuivant()

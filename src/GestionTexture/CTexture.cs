@@ -26,7 +26,8 @@ namespace Jeu.GestionTexture
         {
             _Nom = Nom;
             _TypeTexture = TypeTexture.TEXTURE_STANDARD;
-            InitSizeFromImg(new Bitmap(GetPath(Nom)));
+            using (Bitmap Img = new Bitmap(GetPath(Nom)))
+                InitSizeFromImg(Img);
         }
 
         /*
@@ -49,7 +50,8 @@ namespace Jeu.GestionTexture
          */
         public virtual void InitSurface()
         {
-            InitSurfaceFromImg(new Bitmap(Path));
+            using (Bitmap Img = new Bitmap(Path))
+                InitSurfaceFromImg(Img);
         }
         /// <summary>
         /// Must be called before any InitSurface, since surfaces use these static values.

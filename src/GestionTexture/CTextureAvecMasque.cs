@@ -24,9 +24,11 @@ namespace Jeu.GestionTexture
 		{
 			// The same bitmap feeds both the drawn surface and the collision mask, so the mask
 			// always matches the loaded image.
-			Bitmap NBitmap = new Bitmap(Path);
-			InitSurfaceFromImg(NBitmap);
-			InitMasque(NBitmap);
+			using (Bitmap NBitmap = new Bitmap(Path))
+			{
+				InitSurfaceFromImg(NBitmap);
+				InitMasque(NBitmap);
+			}
 		}
 
 		// Fonction initialisant le Masque de collision

@@ -246,15 +246,15 @@ namespace Jeu.Inventaire
 		public bool DetruireAt(int Num)
 		{
 			if (IsOutOfRange(Num)) return false;
+			CObjetInventaire Selection = GetObjetSelection();
 			// Recovered items are added before removal, so Num still points at the destroyed item
 			// when RemoveEmpty runs.
 			AddListeObjet(_ListeObjetInventaire[Num].Detruire());
 
 			RemoveEmpty(_ListeObjetInventaire[Num]);
 
-			// The selection index is not shifted after a removal, so it may now point at the next
-			// item; it is only cleared once it is past the end.
-			if (IsOutOfRange(_ObjetSelectionne)) SetNoSelection();
+			// The selection follows its item after a removal, and is cleared once the item is gone.
+			_ObjetSelectionne = _ListeObjetInventaire.IndexOf(Selection);
 
 			TryOnInventaireChange();
 			return true;

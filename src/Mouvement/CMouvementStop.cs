@@ -30,7 +30,8 @@ namespace Jeu.Mouvement
         }
         /// <summary>
         /// Returns true once the elapsed time reaches the wait; at most one extra frame passes,
-        /// since the total is checked before adding.
+        /// since the total is checked before adding. The time then starts again, for a track that
+        /// loops back to this step.
         /// </summary>
         public bool Attente(int TpsEcoule)
         {
@@ -39,6 +40,7 @@ namespace Jeu.Mouvement
                 _TpsEcoule += TpsEcoule;
                 return false;
             }
+            _TpsEcoule = 0;
             return true;
         }
     }

@@ -62,14 +62,15 @@ namespace Jeu.Affiche.BulleTexte
 		{
 			// The surface is loaded from the background image so it has that size; the bubble
 			// cannot draw beyond it.
-			_BulleTexte = new Surface(new Bitmap(_FondBulleTexte.Path),  new SurfaceDescription(), displayDevice);
+			using (Bitmap Img = new Bitmap(_FondBulleTexte.Path))
+				_BulleTexte = new Surface(Img, new SurfaceDescription(), displayDevice);
 			_FontColorBulleTexte = ColorSD.Black;
 			_FontBulleTexte = new FontSD("Arial", CUtilAffiche.GetTailleFont(8), System.Drawing.FontStyle.Regular);
 			_FontTitreBulleTexte = new FontSD("Arial", CUtilAffiche.GetTailleFont(10), System.Drawing.FontStyle.Bold|System.Drawing.FontStyle.Italic);
 			_FontTexteBulleTexte = new FontSD("Arial", CUtilAffiche.GetTailleFont(8), System.Drawing.FontStyle.Regular);
 			// The surface font handle goes back to the base font after each text draw; see
 			// WriteTexte.
-			_BulleTexte.FontHandle = _FontBulleTexte.ToHfont();
+			_BulleTexte.FontHandle = CUtilAffiche.GetHandleFont(_FontBulleTexte);
 			_BulleTexte.ForeColor = _FontColorBulleTexte;
 			_IsChanged = true;
 
@@ -219,7 +220,7 @@ namespace Jeu.Affiche.BulleTexte
 		{
 			CUtilAffiche.DrawTexte(_BulleTexte, _TitreBulleTexte, _FontTitreBulleTexte,  _RectangleTitreBulleTexte);
 			CUtilAffiche.DrawTexte(_BulleTexte, _TexteBulleTexte, _FontTexteBulleTexte, _RectangleTexteBulleTexte);
-			_BulleTexte.FontHandle = _FontBulleTexte.ToHfont();
+			_BulleTexte.FontHandle = CUtilAffiche.GetHandleFont(_FontBulleTexte);
 		}
 
 		private void DrawBulleTexte()
@@ -237,7 +238,7 @@ namespace Jeu.Affiche.BulleTexte
 		/// </summary>
 		private void SetRectDest()
 		{
-			_RectangleDestBulleTexte.Width = _RectangleTexteBulleTexte.Width + 2 * _Marge;
+			_RectangleDestBulleTexte.Width = _RectangleTexteBulleTexte.Right + _Marge;
 			_RectangleDestBulleTexte.Height = _RectangleTexteBulleTexte.Bottom + _Marge;
 
 			if(_Possesseur != null)

@@ -45,7 +45,8 @@ namespace Jeu.Affiche.FenetreMission
         public CAfficheFenetreMission(Device displayDevice)
         {
 			//creation du sprite ou afficher les informations + premier affichage du fond --------
-			_Fenetre = new Surface( new Bitmap(_FondFenetre.Path), new SurfaceDescription(), displayDevice);
+			using (Bitmap Img = new Bitmap(_FondFenetre.Path))
+				_Fenetre = new Surface(Img, new SurfaceDescription(), displayDevice);
 			// The background goes on the surface before any font or text is set, so the first
 			// frame is never blank.
 			PaintFondFenetre();
@@ -61,7 +62,7 @@ namespace Jeu.Affiche.FenetreMission
             _FontTexteMission = new Font("Arial", CUtilAffiche.GetTailleFont(10), FontStyle.Regular);
 			
 			//----
-			_Fenetre.FontHandle = _FontFenetre.ToHfont();
+			_Fenetre.FontHandle = CUtilAffiche.GetHandleFont(_FontFenetre);
 			_Fenetre.ForeColor = _FontColorFenetre;
 			
 			
@@ -149,7 +150,7 @@ namespace Jeu.Affiche.FenetreMission
             CUtilAffiche.DrawTexte(_Fenetre, _TitreMission, _FontTitreMission, _RectangleTitreMission);
             CUtilAffiche.DrawTexte(_Fenetre, _TexteMission, _FontTexteMission, _RectangleTexteMission);
 
-            _Fenetre.FontHandle = _FontFenetre.ToHfont();
+            _Fenetre.FontHandle = CUtilAffiche.GetHandleFont(_FontFenetre);
 
         }
 		

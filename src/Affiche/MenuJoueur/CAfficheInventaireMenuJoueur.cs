@@ -22,7 +22,8 @@ namespace Jeu.Affiche.MenuJoueur
 
         public CAfficheInventaireMenuJoueur(Device displayDevice)
         {
-            _Inventaire = new Surface(new Bitmap(_FondMenu.Path), new SurfaceDescription(), displayDevice);
+            using (Bitmap Img = new Bitmap(_FondMenu.Path))
+                _Inventaire = new Surface(Img, new SurfaceDescription(), displayDevice);
             _RectangleInventaire = new Rectangle(10, 390, 158, 130);
             _Font = new Font("Arial", CUtilAffiche.GetTailleFont(7), FontStyle.Regular);
             _IsChanged = true;

@@ -44,14 +44,15 @@ namespace Jeu.Affiche.MenuJoueur
         {
             // The surface is built from the background bitmap's file so that it matches the
             // background's size; GetRectangleMenu returns that same size.
-            _Menu = new Surface(new Bitmap(_FondMenu.Path), new SurfaceDescription(), displayDevice);
+            using (Bitmap Img = new Bitmap(_FondMenu.Path))
+                _Menu = new Surface(Img, new SurfaceDescription(), displayDevice);
             PaintFondMenu();
             _ForeColorMenu = Color.Black;
             _FontMenu = new Font("Arial", CUtilAffiche.GetTailleFont(8), FontStyle.Regular);
             _FontScore = new Font("Arial", CUtilAffiche.GetTailleFont(14), FontStyle.Bold);
             // The small menu font is the default handle. Score switches to the bold font and must
             // set this one back afterwards.
-            _Menu.FontHandle = _FontMenu.ToHfont();
+            _Menu.FontHandle = CUtilAffiche.GetHandleFont(_FontMenu);
 
             _CheckModificationMenu = new CCheckModificationMenu();
             _Inventaire = new CAfficheInventaireMenuJoueur(displayDevice);
@@ -71,7 +72,7 @@ namespace Jeu.Affiche.MenuJoueur
             try
             {
                 Surface Temp = _FondMenu.Surface;
-                _Menu.Draw(Rect, Temp, Rect, DrawFlags.DoNotWait);
+                _Menu.Draw(Rect, Temp, Rect, DrawFlags.Wait);
             }
             catch (Exception e)
             {
@@ -118,7 +119,7 @@ namespace Jeu.Affiche.MenuJoueur
             {
                 StrScore = '0' + StrScore;
             }
-            _Menu.FontHandle = _FontScore.ToHfont();
+            _Menu.FontHandle = CUtilAffiche.GetHandleFont(_FontScore);
             // Each character is drawn on its own so that every digit lands on its fixed cell,
             // whatever its real glyph width.
             for (int i = 0; i < StrScore.Length; ++i)
@@ -129,7 +130,7 @@ namespace Jeu.Affiche.MenuJoueur
                 _Menu.ForeColor = _ForeColorMenu;
             }
             // Restores the default menu font for the text drawn by BarrePV.
-            _Menu.FontHandle = _FontMenu.ToHfont();
+            _Menu.FontHandle = CUtilAffiche.GetHandleFont(_FontMenu);
         }
         private void Ultimate()
         {

@@ -63,7 +63,8 @@ namespace Jeu.Affiche.ModeAchat
             // Loaded from the file path rather than copied from the texture surface, so the frame
             // surface is a separate buffer that components can draw on without touching the shared
             // texture.
-            _Frame = new Surface(new Bitmap(_FondFrame.Path), new SurfaceDescription(), displayDevice);
+            using (Bitmap Img = new Bitmap(_FondFrame.Path))
+                _Frame = new Surface(Img, new SurfaceDescription(), displayDevice);
             _Rectangle = new Rectangle(0,0,_FondFrame.Width,_FondFrame.Height);
 
             _ListeComposant = new List<CComposant>();
@@ -306,7 +307,7 @@ namespace Jeu.Affiche.ModeAchat
                     Rect,
                     Texture,
                     Rect,
-                    DrawFlags.DoNotWait);
+                    DrawFlags.Wait);
             }
             catch (Exception e)
             {

@@ -105,10 +105,11 @@ namespace Jeu.Affiche.ModeAchat
             _IsArmeEquipeNull = _ArmeEquipee == null;
             if (_ArmeEquipee != null && _ArmeEquipee.Type == TypeArme.STANDARD)
                 _Selection = SelectionMenuAchat.ARME_STANDARD;
-            SetNivVitesseTir();
-            // Set after SetNivVitesseTir, so on a weapon change the label can show a number rather
-            // than "MAX" for one refresh.
+            // The new weapon's max is read and the stored level cleared first, so its level and cost
+            // lines are always rebuilt against its own max.
             if (!_IsArmeEquipeNull) _NivMaxVitesseTir = CJeu.JeuEnCour.Joueur.Vaisseau.ConteneurArmePrincipal.Arme.NivMaxVitesseTir;
+            _NivVitesseTir = -1;
+            SetNivVitesseTir();
             SetLabelArme();
             SetDescription();
         }
@@ -139,8 +140,7 @@ namespace Jeu.Affiche.ModeAchat
             else
             {
                 int Niv = CJeu.JeuEnCour.Joueur.Vaisseau.ConteneurArmePrincipal.Arme.NivVitesseTir;
-                // Unchanged level means the cost lines already match; this also skips building
-                // them when a new weapon starts at the level already stored.
+                // Unchanged level means the cost lines already match.
                 if (_NivVitesseTir == Niv) return;
                 _NivVitesseTir = Niv;
                 if (_NivVitesseTir == _NivMaxVitesseTir) _LabelNivVitesseTir.setTexte("MAX");

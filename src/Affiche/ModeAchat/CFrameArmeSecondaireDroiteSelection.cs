@@ -98,10 +98,11 @@ namespace Jeu.Affiche.ModeAchat
             if (ArmeEquipeCour == _ArmeEquipee) return;
             _ArmeEquipee = ArmeEquipeCour;
             _IsArmeEquipeNull = _ArmeEquipee == null;
-            // Called before _NivMaxVitesseTir is updated, so after a weapon change the MAX test
-            // compares against the old maximum.
-            SetNivVitesseTir();
+            // The new weapon's max is read and the stored level cleared first, so its level and
+            // resource lines are always rebuilt against its own max.
             if (!_IsArmeEquipeNull) _NivMaxVitesseTir = CJeu.JeuEnCour.Joueur.Vaisseau.ConteneurArmeSecondaireDroite.Arme.NivMaxVitesseTir;
+            _NivVitesseTir = -1;
+            SetNivVitesseTir();
             SetLabelArme();
             SetDescription();
         }

@@ -104,10 +104,11 @@ namespace Jeu.Affiche.ModeAchat
             if (ArmeEquipeCour == _ArmeEquipee) return;
             _ArmeEquipee = ArmeEquipeCour;
             _IsArmeEquipeNull = _ArmeEquipee == null;
-            // Runs before the max level is updated, so the MAX check inside uses the previous
-            // weapon's max when the weapon changes.
-            SetNivVitesseTir();
+            // The new weapon's max is read and the stored level cleared first, so its level and
+            // resource lines are always rebuilt against its own max.
             if (!_IsArmeEquipeNull) _NivMaxVitesseTir = CJeu.JeuEnCour.Joueur.Vaisseau.ConteneurArmeSecondaireGauche.Arme.NivMaxVitesseTir;
+            _NivVitesseTir = -1;
+            SetNivVitesseTir();
             SetLabelArme();
             SetDescription();
         }

@@ -104,8 +104,9 @@ namespace Jeu.Deroulement.Niveau
 			this.Add(new CActionAttenteMortObjet(vaisseauEnnemi));
 
 			//Nouveaux conteneur ajouté
+			action = new CActionBulleTexte("Max :", "Attrape ces conteneurs! Ils renferment de nombreuse ressources!", vaisseauAmi);
 			((CActionBulleTexte) action).SetTpsAttente(3000);
-			this.Add(new CActionBulleTexte("Max :", "Attrape ces conteneurs! Ils renferment de nombreuse ressources!", vaisseauAmi));
+			this.Add(action);
 			this.Add(new CActionAttente(3000));
 			this.Add(new CActionBulleTexte("Max :", "On a eu de la chance, sans cette metéorite...", vaisseauAmi));
 			this.Add(new CActionBulleTexte("{J1} :", "...", (CVaisseauJoueur) (CJeu.JeuEnCour.Joueur.Vaisseau)));

@@ -45,9 +45,8 @@ namespace Jeu.Objet.Balle
 			int NbrDebris = CJeu.rnd.Next(1, 2);
 
 			double Norme = Math.Sqrt(DepX*DepX + DepY*DepY);
-			// Acos gives 0..π only, so the sign of DepY is lost and debris always takes the upper
-			// half-plane angle. Norme is zero if the round has no speed, making this NaN.
-			double AngleDebris = Math.Acos(DepX/Norme);
+			// The debris follows the round's own direction.
+			double AngleDebris = Math.Atan2(DepY, DepX);
 
 			for(int i = 0; i < NbrDebris; i++)
 				MakeDebris(1, 1, AngleDebris, Norme/2);

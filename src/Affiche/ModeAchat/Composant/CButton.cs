@@ -77,7 +77,7 @@ namespace Jeu.Affiche.ModeAchat.Composant
 			Rectangle r = GetRectangleComposant();
 			
 			try{
-			_Surface.FontHandle = _Font.ToHfont();
+			_Surface.FontHandle = CUtilAffiche.GetHandleFont(_Font);
 			SetForeColor();
 			_Surface.ColorFill(r, Color.Black);
 			

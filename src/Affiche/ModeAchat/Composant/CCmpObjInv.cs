@@ -74,7 +74,7 @@ namespace Jeu.Affiche.ModeAchat.Composant
 
          try
          {
-            _Surface.FontHandle = _Font.ToHfont();
+            _Surface.FontHandle = CUtilAffiche.GetHandleFont(_Font);
             _Surface.ForeColor = _ForeColor;
             // The whole area is cleared to black first, so nothing from the previous item is left
             // behind.

@@ -47,7 +47,7 @@ namespace Jeu.Affiche.ModeAchat.Composant
             Rectangle rect = GetRectangleComposant();
             try
             {
-                _Surface.FontHandle = _Font.ToHfont();
+                _Surface.FontHandle = CUtilAffiche.GetHandleFont(_Font);
                 _Surface.ForeColor = _ForeColor;
                 // The rectangle is cleared to black first so shorter new text leaves no trace of
                 // the old.
