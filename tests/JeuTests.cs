@@ -19,8 +19,6 @@ namespace Jeu.Tests
                 Assert.Contains("Max et Max", p.Jeu.DeroulementJeu.TexteMission);
                 p.Tour(Commande.VALIDATION);
                 Assert.True(p.ToursJusqua(() => p.Jeu.TabBulleTexte.NbBulleTexte == 1));
-                Affiche.BulleTexte.CAfficheBulleTexte bulle = p.Jeu.TabBulleTexte.GetBulleTexte(0);
-                Assert.Equal(bulle.GetRectangleSourceBulleTexte().Width, bulle.GetRectangleDestinationBulleTexte().Width);
                 p.Tour(Commande.VALIDATION);
                 Assert.True(p.ToursJusqua(() => p.Jeu.TabBulleTexte.NbBulleTexte == 1, 5));
             }

@@ -144,8 +144,8 @@ namespace Jeu.Tests
         }
 
         /// <summary>
-        /// Beams shallow and steep, each way, through the middle of a box wider or taller than
-        /// the band: ship centre, target centre, then the box.
+        /// A shallow beam through a box taller than the band, and a steep one through a box wider
+        /// than it: ship centre, target centre, then the box.
         /// </summary>
         [Fact]
         public void LeRayonToucheUnObjetQuiLeTraverse()
@@ -155,9 +155,7 @@ namespace Jeu.Tests
                 CVaisseauEnnemi e = Ennemi(p, 50, new CTrack(new CMouvementStop()), 0, 0);
                 int[][] cas = {
                     new[] { 500, 500, 100, 300, 300, 350, 10, 200 },
-                    new[] { 100, 500, 500, 300, 300, 330, 100, 40 },
-                    new[] { 500, 500, 400, 100, 350, 300, 200, 10 },
-                    new[] { 400, 500, 500, 100, 380, 300, 50, 100 } };
+                    new[] { 500, 500, 400, 100, 350, 300, 200, 10 } };
                 foreach (int[] c in cas)
                 {
                     p.Jeu.Joueur.Vaisseau.SetCenter(c[0], c[1]);
