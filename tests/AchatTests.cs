@@ -75,6 +75,11 @@ namespace Jeu.Tests
                 p.Tour(Commande.NO_COMMANDE);
                 ClicObjet(p, TypeObjetInventaire.CONTENEUR);
                 Assert.Equal(SelectionMenuAchat.CONTENEUR, CFrame.MainFrame.GetSelection);
+                CFrame.SetMainFrame(FrameMenuAchat.ARME_PRINCIPALE_NON_SELECTION);
+                p.Tour(Commande.NO_COMMANDE);
+                ClicObjet(p, TypeObjetInventaire.ARME_STANDARD);
+                CFrame.SetMainFrame(FrameMenuAchat.RESSOURCE);
+                p.Tour(Commande.NO_COMMANDE);
                 Clic(p, 500, 385);
                 Assert.Equal(ActionMenuAchat.DESTRUCTION, CFrame.MainFrame.GetAction);
                 CInventaire inv = p.Jeu.Joueur.Inventaire;

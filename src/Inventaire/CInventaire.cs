@@ -246,15 +246,14 @@ namespace Jeu.Inventaire
 		public bool DetruireAt(int Num)
 		{
 			if (IsOutOfRange(Num)) return false;
-			CObjetInventaire Selection = GetObjetSelection();
 			// Recovered items are added before removal, so Num still points at the destroyed item
 			// when RemoveEmpty runs.
 			AddListeObjet(_ListeObjetInventaire[Num].Detruire());
 
+			// RemoveEmpty keeps the selection on its item, or clears it when that item goes.
 			RemoveEmpty(_ListeObjetInventaire[Num]);
 
-			// The selection follows its item after a removal, and is cleared once the item is gone.
-			_ObjetSelectionne = _ListeObjetInventaire.IndexOf(Selection);
+			if (IsOutOfRange(_ObjetSelectionne)) SetNoSelection();
 
 			TryOnInventaireChange();
 			return true;
@@ -290,14 +289,23 @@ namespace Jeu.Inventaire
 		protected bool RemoveEmpty(CObjetInventaireRessource Obj)
 		{
 			if (Obj.NbElement != 0) return false;
-			return _ListeObjetInventaire.Remove(Obj);
+			return Retirer(Obj);
 		}
 		
 		// Retire l'objet s'il ne contient rien
 		protected bool RemoveEmpty(CObjetInventaireArme Obj)
 		{
 			if (!Obj.IsConsome) return false;
-			return _ListeObjetInventaire.Remove(Obj);
+			return Retirer(Obj);
+		}
+
+		// Retire l'objet ; la sélection suit son objet, et devient nulle si c'est lui qui est retiré
+		protected bool Retirer(CObjetInventaire Obj)
+		{
+			CObjetInventaire Selection = GetObjetSelection();
+			if (!_ListeObjetInventaire.Remove(Obj)) return false;
+			_ObjetSelectionne = _ListeObjetInventaire.IndexOf(Selection);
+			return true;
 		}
 
 		// Retourne la liste d'objet que l'ont peut récuperer en detruisant l'objet à la position demandée
