@@ -253,8 +253,6 @@ namespace Jeu.Inventaire
 			// RemoveEmpty keeps the selection on its item, or clears it when that item goes.
 			RemoveEmpty(_ListeObjetInventaire[Num]);
 
-			if (IsOutOfRange(_ObjetSelectionne)) SetNoSelection();
-
 			TryOnInventaireChange();
 			return true;
 		}
