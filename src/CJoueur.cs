@@ -143,10 +143,10 @@ namespace Jeu
         {
             int DepX = 0;
             int DepY = 0;
-            // Bit 5 moves up and bit 6 down; bit 3 moves left and bit 4 right. When both bits of a
-            // pair are set, the lower bit wins, so Cmd 0x28 (bits 3 and 5) gives DepX -1, DepY -1.
-            if ((1 & (Cmd >> 5)) != 0) DepY = -1; else if ((1 & (Cmd >> 6)) != 0) DepY = +1;
-            if ((1 & (Cmd >> 3)) != 0) DepX = -1; else if ((1 & (Cmd >> 4)) != 0) DepX = +1;
+            // When both commands of a pair are set, up and left win, so MOVE_LEFT | MOVE_UP gives
+            // DepX -1, DepY -1.
+            if ((Cmd & (int)Commande.MOVE_UP) != 0) DepY = -1; else if ((Cmd & (int)Commande.MOVE_DOWN) != 0) DepY = +1;
+            if ((Cmd & (int)Commande.MOVE_LEFT) != 0) DepX = -1; else if ((Cmd & (int)Commande.MOVE_RIGHT) != 0) DepX = +1;
             this.Move(DepX, DepY);
         }
 
@@ -155,11 +155,10 @@ namespace Jeu
         {
             // Once the player is dead, every command bit is ignored, movement included.
             if (CJeu.JeuEnCour.DeroulementJeu.JoueurMort) return;
-            // Bit 12 starts the ultimate, bit 2 shoots and bit 14 sets invincibility. Movement is
-            // applied last. Dieu is only ever set to true here.
-            if ((1 & (Cmd >> 12)) != 0) CJeu.JeuEnCour.InitUltimate();
-            if ((1 & (Cmd >> 2)) != 0) this.Shoot();
-            if ((1 & (Cmd >> 14)) != 0) CJeu.JeuEnCour.Dieu = true;
+            // Movement is applied last. Dieu is only ever set to true here.
+            if ((Cmd & (int)Commande.ULTIMATE) != 0) CJeu.JeuEnCour.InitUltimate();
+            if ((Cmd & (int)Commande.SHOOT) != 0) this.Shoot();
+            if ((Cmd & (int)Commande.DIEU) != 0) CJeu.JeuEnCour.Dieu = true;
 
             this.Move(Cmd);
         }

@@ -563,9 +563,9 @@ namespace Jeu.Affiche
                 Surface sT;
 				bool AfficheRayonOk = false;
 
-				// Types are drawn from 37 down to 0, so lower type numbers land on top. The list
-				// is scanned once per type, which costs 38 times NbObj iterations.
-				for(int i = 37 ; i >= 0 ; i--)	// Boucle retournée pour afficher les derniers Obj en premier
+				// Types are drawn from DECOR down to NO_TYPE, so lower type numbers land on top. The
+				// list is scanned once per type, which costs 38 times NbObj iterations.
+				for(int i = (int)TypeObjet.DECOR ; i >= 0 ; i--)	// Boucle retournée pour afficher les derniers Obj en premier
 				{
 					//Verifie si l’objet i existe dans mon tableau
 					for(int j = 0 ; j < CJeu.JeuEnCour.TabObj.NbObj ; j++)
@@ -578,7 +578,7 @@ namespace Jeu.Affiche
 
 						// On affiche le rayon (en desosus des cibles) avant de commencer le dessin des objets
 						//Passe apres tous les éléments composant le vaisseau (tri des obj du plus grand au plus petit)
-						if(!AfficheRayonOk && ((int)Obj.TypeObj <= 15))
+						if(!AfficheRayonOk && ((int)Obj.TypeObj <= (int)TypeObjet.VAISSEAU))
 						{
 							AfficheRayon();
 							AfficheRayonOk = true;

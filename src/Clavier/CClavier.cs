@@ -84,19 +84,19 @@ namespace Jeu.Clavier
             
             
             if (al.Contains(Key.DownArrow))
-                masque |= 64;
+                masque |= (int)Enum.Commande.MOVE_DOWN;
             
             if (al.Contains(Key.UpArrow))
-                masque |= 32;
+                masque |= (int)Enum.Commande.MOVE_UP;
             
             if (al.Contains(Key.LeftArrow))
-                masque |= 8;
+                masque |= (int)Enum.Commande.MOVE_LEFT;
             
             if (al.Contains(Key.RightArrow))
-                masque |= 16;
+                masque |= (int)Enum.Commande.MOVE_RIGHT;
             
             if (al.Contains(Key.Space))
-                masque |= 4;
+                masque |= (int)Enum.Commande.SHOOT;
             
             
             
@@ -106,7 +106,7 @@ namespace Jeu.Clavier
             {
             	if(!IsCommandeLock(Enum.Commande.QUIT))
             	{
-                	masque |= 1;
+                	masque |= (int)Enum.Commande.QUIT;
                 	SetLockCommande(Enum.Commande.QUIT);
             	}
             }
@@ -120,7 +120,7 @@ namespace Jeu.Clavier
             {
             	if(!IsCommandeLock(Enum.Commande.PAUSE))
             	{
-                	masque |= 2;
+                	masque |= (int)Enum.Commande.PAUSE;
                 	SetLockCommande(Enum.Commande.PAUSE);
             	}
             }
@@ -135,7 +135,7 @@ namespace Jeu.Clavier
             {
             	if(!IsCommandeLock(Enum.Commande.VALIDATION))
             	{
-                	masque |= 65536;
+                	masque |= (int)Enum.Commande.VALIDATION;
                 	SetLockCommande(Enum.Commande.VALIDATION);
             	}
             }
@@ -149,16 +149,16 @@ namespace Jeu.Clavier
             
             
             if (al.Contains(Key.D))
-                masque |= 16384;
+                masque |= (int)Enum.Commande.DIEU;
             
             
             
             
             if (al.Contains(Key.LeftControl))
-                masque |= 4096;
+                masque |= (int)Enum.Commande.ULTIMATE;
             
             if (al.Contains(Key.NumPad0))
-                masque |= 8192;
+                masque |= (int)Enum.Commande.ACHAT_0;
             
             
             // Tab and F1 are ignored while the shop is open. LeftControl sets the same bit here as
@@ -166,13 +166,13 @@ namespace Jeu.Clavier
             if (CJeu.JeuEnCour.StatutJeu != Enum.StatutDeroulementJeu.MODE_ACHAT)
             {
 	            if (al.Contains(Key.LeftControl))
-	                masque |= 4096;
+	                masque |= (int)Enum.Commande.ULTIMATE;
 	            
 	            if (al.Contains(Key.F1))
-	                masque |= 2048;
+	                masque |= (int)Enum.Commande.AFFICHE_ACHAT;
 	            
 	            if (al.Contains(Key.Tab))
-	                masque |= 1024;
+	                masque |= (int)Enum.Commande.AFFICHE;
             }
             
             

@@ -23,9 +23,9 @@ namespace Jeu.GestionTexture
             
             for (int i = 1; i < CstNbTexture; ++i)
             {
-                // From value 217 on, and for the credits that bullets can hit, textures are loaded
+                // From CONTENEUR on, and for the credits that bullets can hit, textures are loaded
                 // with a mask.
-                if( i<217 && i > (int)Texture.CREDIT_STEVENS_BRIVETIX )
+                if( i<(int)Texture.CONTENEUR && i > (int)Texture.CREDIT_STEVENS_BRIVETIX )
                     TabTexture[i] = new CTexture(((Texture)i).ToString());
                 else
                     TabTexture[i] = new CTextureAvecMasque(((Texture)i).ToString());

@@ -7,7 +7,7 @@ namespace Jeu.Mouvement
         public const int DistanceFixe = 60;
 
         public CMouvementDroiteBas(double Distance)
-            : base(0.78539816339744827899351027040197, Distance)
+            : base(System.Math.PI / 4, Distance)
         {
             _Type = TypeMouvement.DROITE_BAS;
         }

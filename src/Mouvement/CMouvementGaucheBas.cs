@@ -7,7 +7,7 @@ namespace Jeu.Mouvement
         public const int DistanceFixe = 60;
 
         public CMouvementGaucheBas(double Distance)
-            : base(2.35619449019234492885483862553, Distance)
+            : base(System.Math.PI * 3 / 4, Distance)
         {
             _Type = TypeMouvement.GAUCHE_BAS;
         }

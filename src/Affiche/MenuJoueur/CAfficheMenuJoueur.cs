@@ -135,7 +135,7 @@ namespace Jeu.Affiche.MenuJoueur
         private void Ultimate()
         {
             // 0201 is decimal 201 here; a leading zero in C# does not make an octal literal.
-            Rectangle RectSource = new Rectangle(68, 0201 + 0, _Ultimate.Width, _Ultimate.Height);
+            Rectangle RectSource = new Rectangle(68, 201, _Ultimate.Width, _Ultimate.Height);
             Rectangle RectImg = new Rectangle(0, 0, _Ultimate.Width, _Ultimate.Height);
 
             PaintFondMenu(RectSource);

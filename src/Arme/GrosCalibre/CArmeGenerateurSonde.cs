@@ -36,7 +36,7 @@ namespace Jeu.Arme.GrosCalibre
 
             // The probe skin follows the player's skin: skin 0 uses the first texture, any other
             // value uses the second.
-            CTexture SondeTexture = CAllTexture.GetTexture((CJeu.JeuEnCour.Joueur.Skin == 0 ? Texture.VAISSEAU_AMI_BLEU : Texture.VAISSEAU_AMI_VERT));
+            CTexture SondeTexture = CAllTexture.GetTexture((CJeu.JeuEnCour.Joueur.Skin == Couleur.BLEU ? Texture.VAISSEAU_AMI_BLEU : Texture.VAISSEAU_AMI_VERT));
 
             CTrack Track = new CTrack();
             // The probe first moves 80 along the firing angle, then sweeps right to the screen

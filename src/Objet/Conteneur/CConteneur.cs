@@ -15,7 +15,7 @@ namespace Jeu.Objet.Conteneur
         /// Container skins are CstNbImgConteneur consecutive Texture values starting at this index,
         /// that is 218 to 228.
         /// </summary>
-        public const int CstFirstImg = 218;
+        public const int CstFirstImg = (int)Texture._00_10_CONTENEUR;
         protected double _Angle;
         protected double _Vitesse = 5;
 

@@ -22,11 +22,11 @@ namespace Jeu.Objet.Debris
         /// enum.
         /// </summary>
         public const int CstNbImgDebrisBalleVerte = 6;
-        public const int CstFirstImgBalleVerte = 163;
+        public const int CstFirstImgBalleVerte = (int)Texture._00_02_DEBRIS_BALLE_VERTE_01;
         public const int CstNbImgDebrisBalleBleue = 6;
-        public const int CstFirstImgBalleBleue = 151;
+        public const int CstFirstImgBalleBleue = (int)Texture._00_02_DEBRIS_BALLE_BLEUE_01;
         public const int CstNbImgDebrisBalleRouge = 6;
-        public const int CstFirstImgBalleRouge = 157;
+        public const int CstFirstImgBalleRouge = (int)Texture._00_02_DEBRIS_BALLE_ROUGE_01;
 
         /// <summary>
         /// Next(0, n) excludes n, so blue yields 151 + 0..5. Any colour other than blue, green or

@@ -11,7 +11,7 @@ namespace Jeu.Objet.Debris
         /// <summary>
         /// Index of the first explosion image in the sprite sheet.
         /// </summary>
-        public const int CstFirstImg = 130;
+        public const int CstFirstImg = (int)Texture._00_20_EXPLOSION_01;
 
         public CExplosion(double X, double Y)
             : this(X, Y, 3)

@@ -15,7 +15,7 @@ namespace Jeu.Inventaire.Objet.Arme
         protected const Texture _SkinArmeGenerateurSonde = Texture.OBJET_INVENTAIRE_ARME_GROS_CALIBRE;
 
         public CObjetInventaireArmeGenerateurSonde(CArmeGenerateurSonde Arme)
-            : base(Arme, TypeObjetInventaire.ARME_GENERATEUR_SONDE, Texture.OBJET_INVENTAIRE_ARME_GROS_CALIBRE){}
+            : base(Arme, TypeObjetInventaire.ARME_GENERATEUR_SONDE, _SkinArmeGenerateurSonde){}
 
         /// <summary>
         /// Breaking it down returns half of the build cost: 2 diamond and 4 deuterium against 4 and

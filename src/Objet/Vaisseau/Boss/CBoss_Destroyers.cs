@@ -70,7 +70,7 @@ namespace Jeu.Objet.Vaisseau.Boss
             for(int j = 0;j < 50;j ++){
               CDebrisBalle d = new CDebrisBalle(Couleur.ROUGE, 0, 0);
               d.SetCenter(CenterX, Bottom);
-              d.InitAngle(AngleTir_VaisseauEnnemi, 0.7853981633974483); // Pi/4
+              d.InitAngle(AngleTir_VaisseauEnnemi, System.Math.PI / 4);
               CJeu.JeuEnCour.TabObj.AddObj(d);
             }
         }

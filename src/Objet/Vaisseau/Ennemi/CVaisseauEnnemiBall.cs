@@ -42,8 +42,8 @@ namespace Jeu.Objet.Vaisseau.Ennemi
             _Sprite.NbImgParSec = 33;
 
             _TpsAttenteRotate = 33;
-            // The step angle is pi/16, so sixteen turns complete a full circle.
-            _AngleRotate = 0.19634954084936207;
+            // Thirty-two turns complete a full circle.
+            _AngleRotate = Math.PI / 16;
             _TpsEcoule = 0;
         }
 
