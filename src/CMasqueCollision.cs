@@ -55,8 +55,7 @@ namespace Jeu
                 if (Masque == null)
                 {
                     // On créer le masque et on sauvegarde dans le fichier
-                    CMasqueCollision GrillePixel1 = new CMasqueCollision(Img, Ck);
-                    Masque = GrillePixel1.Masque;
+                    Masque = new CMasqueCollision(Img, Ck).Masque;
                     // The cache is rewritten from scratch through the stream still open, so it
                     // must be called before the finally closes it.
                     EcrireMasque(File, Masque);

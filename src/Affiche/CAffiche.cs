@@ -97,7 +97,7 @@ namespace Jeu.Affiche
 
             // The quit box is centred on the playfield, not on the whole screen, hence the
             // _DecalageX shift.
-            _FenetreQuitterConfirmation = new CAfficheFenetreQuitterConfirmation(_DecalageX + (int)(CJeu.ScreenWidth / 2), (int)(CJeu.ScreenHeight / 2));
+            _FenetreQuitterConfirmation = new CAfficheFenetreQuitterConfirmation(_DecalageX + CJeu.ScreenWidth / 2, CJeu.ScreenHeight / 2);
 
             // Init des frames
             try
@@ -252,12 +252,10 @@ namespace Jeu.Affiche
 
 			try
 			{
-                Key key;
 				Key[] tabKeys = _inputDevice.GetPressedKeys();
 				for (int i = 0 ; i < tabKeys.Length; i++)
 				{
-                    key = tabKeys[i];
-                    pressedKeys.Add(key);
+                    pressedKeys.Add(tabKeys[i]);
 				}
 			}
 			catch (Microsoft.DirectX.DirectXException)
@@ -390,13 +388,12 @@ namespace Jeu.Affiche
 
         private void LoadBordureEcranDroit()
         {
-            CTexture bet = CAllTexture.GetTexture(Texture.BORDURE_ECRAN_DROITE);
-            Surface bes = bet.Surface;
-            int W = bet.Width;
-            int H = bet.Height;
+            CTexture Bordure = CAllTexture.GetTexture(Texture.BORDURE_ECRAN_DROITE);
+            int W = Bordure.Width;
+            int H = Bordure.Height;
             _back.Draw(
                 new Rectangle(_screenWidth - W, 0, W, H),	// On dessine a droite se fond feuille
-                bes,
+                Bordure.Surface,
                 DrawFlags.Wait);
         }
 
@@ -549,7 +546,7 @@ namespace Jeu.Affiche
 
             // Centred within the playfield, then shifted past the side menu; drawn at a fixed Y of
             // 150.
-            int x = (int)(CJeu.ScreenWidth / 2 - _FenetreMission.GetRectangleFenetreMission().Width / 2) + _DecalageX;
+            int x = CJeu.ScreenWidth / 2 - _FenetreMission.GetRectangleFenetreMission().Width / 2 + _DecalageX;
 
             _back.Draw(new Rectangle(x, 150, _FenetreMission.GetRectangleFenetreMission().Width, _FenetreMission.GetRectangleFenetreMission().Height),
                         Fen,
@@ -587,8 +584,8 @@ namespace Jeu.Affiche
                         sT = Obj.Skin.Surface;
 						if(sT != null)	// ON dessine l'objet si la surface est OK
 						{
-							int sTw = (int)Obj.GetWidth();
-							int sTh = (int)Obj.GetHeight();
+							int sTw = Obj.GetWidth();
+							int sTh = Obj.GetHeight();
 							int x = (int)Obj.X + _DecalageX;
 							int y = (int)Obj.Y;
 
@@ -638,18 +635,18 @@ namespace Jeu.Affiche
                 {
                     if(Char.IsLower(Str[i]))
                     {
-                        rx = ((int)Str[i]-(int)'a')*14;
+                        rx = (Str[i]-'a')*14;
                         LetterTexture = CAllTexture.GetTexture(Texture.LETTRES_MINUSCULES);
                     }
                     else
                     {
-                        rx = ((int)Str[i]-(int)'A')*14;
+                        rx = (Str[i]-'A')*14;
                         LetterTexture = CAllTexture.GetTexture(Texture.LETTRES_MAJUSCULES);
                     }
                 }
                 else if (Char.IsDigit(Str[i]))
                 {
-                    rx = ((int)Str[i] - (int)'0') * 14;
+                    rx = (Str[i] - '0') * 14;
                     LetterTexture = CAllTexture.GetTexture(Texture.NUMEROS);
                 }
                 else
@@ -659,7 +656,7 @@ namespace Jeu.Affiche
                 LetM = LetterTexture.Surface;
                 LetM.SetColorKey(ColorKeyFlags.SourceDraw, _ck);
 
-                int h = (int)((double)LetterTexture.Height*(double)Pourcent/100.0);
+                int h = (int)(LetterTexture.Height*Pourcent/100.0);
 
                 Surf.Draw(
                     new Rectangle(X, Y, w, h),

@@ -77,7 +77,7 @@ namespace Jeu.GestionTexture
                 ++i;
                 // Reference comparison, because two entries may be equal by value but still be
                 // different objects.
-                if ((object)TextureCourante == (object)Skin)
+                if (TextureCourante == Skin)
                     return (Texture)i;
             }
 

@@ -10,7 +10,7 @@ namespace Jeu.Mouvement
     class CMouvementGauche:CMouvement
     {
         public CMouvementGauche(double Distance) : 
-            base((double)Math.PI, Distance)
+            base(Math.PI, Distance)
         {
             _Type = TypeMouvement.GAUCHE;
         }

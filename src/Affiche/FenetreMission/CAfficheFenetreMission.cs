@@ -135,8 +135,7 @@ namespace Jeu.Affiche.FenetreMission
         /// </summary>
         private void PaintFondFenetre(Rectangle Rect)
         {
-            Surface PhotoSrc = _FondFenetre.Surface;
-            _Fenetre.Draw(Rect, PhotoSrc, Rect, DrawFlags.DoNotWait);
+            _Fenetre.Draw(Rect, _FondFenetre.Surface, Rect, DrawFlags.DoNotWait);
         }
  
  

@@ -205,7 +205,7 @@ namespace Jeu.Affiche.MenuJoueur
 
             // Fill width is in proportion to PV over PVMax. The cast truncates, so a nearly empty
             // hull can show zero width.
-            RectSource.Width = (int)(_BarrePV.Width * ((double)CJeu.JeuEnCour.Joueur.Vaisseau.PV / (double)CJeu.JeuEnCour.Joueur.Vaisseau.PVMax));
+            RectSource.Width = (int)(_BarrePV.Width * (CJeu.JeuEnCour.Joueur.Vaisseau.PV / CJeu.JeuEnCour.Joueur.Vaisseau.PVMax));
             RectImg.Width = RectSource.Width;
 
             if (RectImg.Width == 0)

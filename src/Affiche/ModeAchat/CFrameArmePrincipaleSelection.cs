@@ -181,8 +181,7 @@ namespace Jeu.Affiche.ModeAchat
             }
             foreach (CNeedRessource n in _NeedRessource)
             {
-                tmp = n;                
-                ListeComposant.Add(tmp);
+                ListeComposant.Add(n);
             }
         }
 

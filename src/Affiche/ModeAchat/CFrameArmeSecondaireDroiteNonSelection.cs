@@ -119,10 +119,8 @@ namespace Jeu.Affiche.ModeAchat
             List<Inventaire.Objet.Arme.CObjetInventaireArme> LOIA = CJeu.JeuEnCour.Joueur.Inventaire.GetListeObjetInventaireArme();
             int Nb = 0;
 
-            Inventaire.Objet.Arme.CObjetInventaireArme oiai;
-            foreach (Inventaire.Objet.Arme.CObjetInventaireArme o in LOIA)
+            foreach (Inventaire.Objet.Arme.CObjetInventaireArme oiai in LOIA)
             {
-                oiai = o;
                 if (oiai.Arme.TypeCalibre == Enum.TypeCalibre.PETIT_CALIBRE)
                     Nb++;
             }
@@ -133,9 +131,8 @@ namespace Jeu.Affiche.ModeAchat
                 return true;
 
             int NbValide = 0;
-            foreach (Inventaire.Objet.Arme.CObjetInventaireArme o in LOIA)
+            foreach (Inventaire.Objet.Arme.CObjetInventaireArme oiai in LOIA)
             {
-                oiai = o;
                 if (oiai.Arme.TypeCalibre != Enum.TypeCalibre.PETIT_CALIBRE)
                     continue;
 

@@ -175,7 +175,7 @@ namespace Jeu.Affiche.ModeAchat
                 // Lines stack downward from Y 430 with a 5 pixel gap between them.
                 da.Y=da.Y+nb.GetRectangleComposant().Height+5;
             }
-            foreach(CNeedRessource b in _NeedRessource) {nb=b;ListeComposant.Add(nb);}
+            foreach(CNeedRessource b in _NeedRessource) ListeComposant.Add(b);
         }
         void ClearNeedRessource()
         { 

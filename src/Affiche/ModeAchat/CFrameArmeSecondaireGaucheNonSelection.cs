@@ -139,11 +139,9 @@ namespace Jeu.Affiche.ModeAchat
 
             List<CObjetInventaireArme> lst = CJeu.JeuEnCour.Joueur.Inventaire.GetListeObjetInventaireArme();
             int NbPetitCalibre = 0;
-            CObjetInventaireArme objInv;
 
-            foreach (CObjetInventaireArme objInvIn in lst)
+            foreach (CObjetInventaireArme objInv in lst)
             {
-                objInv = objInvIn;
                 if (objInv.Arme.TypeCalibre == TypeCalibre.PETIT_CALIBRE) NbPetitCalibre++;
             }
 
@@ -151,16 +149,15 @@ namespace Jeu.Affiche.ModeAchat
             if (_ListeArme.Count - 1 != NbPetitCalibre) return true;
 
             int NbPetitCalibreCorrespondant = 0;
-            foreach (CObjetInventaireArme objInvInIn in lst)
+            foreach (CObjetInventaireArme objInv in lst)
             {
-                objInv = objInvInIn;
                 if (objInv.Arme.TypeCalibre != TypeCalibre.PETIT_CALIBRE) continue;
 
-                foreach (CCmpObjInv cCmpObjInvIn in _ListeArme)
+                foreach (CCmpObjInv cmpObjInv in _ListeArme)
                 {
                     // Compares references, so an item replaced by an equal copy still triggers a
                     // rebuild.
-                    if (ReferenceEquals(cCmpObjInvIn.ObjetInventaire, objInv))
+                    if (ReferenceEquals(cmpObjInv.ObjetInventaire, objInv))
                     {
                         NbPetitCalibreCorrespondant++;
                         continue;

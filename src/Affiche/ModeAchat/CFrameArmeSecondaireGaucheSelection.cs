@@ -181,7 +181,7 @@ namespace Jeu.Affiche.ModeAchat
                 // heights of 20 give Y 430, 455, 480.
                 da.Y=da.Y+nb.GetRectangleComposant().Height+5;
             }
-            foreach(CNeedRessource b in _NeedRessource) {nb=b;ListeComposant.Add(nb);}
+            foreach(CNeedRessource b in _NeedRessource) ListeComposant.Add(b);
         }
         void ClearNeedRessource()
         { 

@@ -206,8 +206,7 @@ namespace Jeu.Affiche.ModeAchat
 
             foreach (CNeedRessource comp in _NeedRessourceNivUp)
             {
-                cmp = comp;
-                ListeComposant.Add(cmp);
+                ListeComposant.Add(comp);
             }
         }
 
@@ -231,8 +230,7 @@ namespace Jeu.Affiche.ModeAchat
 
             foreach (CNeedRessource comp in _NeedRessourceProduire)
             {
-                cmp = comp;
-                ListeComposant.Add(cmp);
+                ListeComposant.Add(comp);
             }
         }
 

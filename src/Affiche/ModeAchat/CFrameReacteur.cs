@@ -108,8 +108,7 @@ namespace Jeu.Affiche.ModeAchat
 
             foreach (Composant.CNeedRessource c in _NeedRessource)
             {
-                CNeedRessource = c;
-                ListeComposant.Add(CNeedRessource);
+                ListeComposant.Add(c);
             }
         }
 

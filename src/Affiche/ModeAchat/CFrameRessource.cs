@@ -288,8 +288,7 @@ namespace Jeu.Affiche.ModeAchat
             // The new entries join the frame's components only after the whole page is built.
             foreach (CCmpObjInv o in _ListeRessource)
             {
-                l = (CCmpObjInv)o;
-                ListeComposant.Add(l);
+                ListeComposant.Add(o);
             }
         }
 
@@ -316,8 +315,7 @@ namespace Jeu.Affiche.ModeAchat
             }
             foreach (CCmpObjInv o in _ListeArme)
             {
-                l = (CCmpObjInv)o;
-                ListeComposant.Add(l);
+                ListeComposant.Add(o);
             }
         }
 
@@ -340,8 +338,7 @@ namespace Jeu.Affiche.ModeAchat
             }
             foreach (CCmpObjInv o in _ListeRessourceQuandDetruit)
             {
-                l = (CCmpObjInv)o;
-                ListeComposant.Add(l);
+                ListeComposant.Add(o);
             }
         }
 

@@ -31,7 +31,7 @@ namespace Jeu.Deroulement.Niveau
         	CVaisseauEnnemiBall boss = new CVaisseauEnnemiBall(0,0,10,3, movt);
         	double i;
         	// Three weapons spaced 2π/3 apart, at 0°, 120° and 240°.
-        	for (i = 0; i < 2 * Math.PI; i += 2 * Math.PI / (double)(3))
+        	for (i = 0; i < 2 * Math.PI; i += 2 * Math.PI / 3)
                 boss.AddArme(new CArmeStandard(Possession.ENNEMI, 5), i);
            
         	// Starts just above the top edge, centred horizontally.
@@ -44,7 +44,7 @@ namespace Jeu.Deroulement.Niveau
             // Reassigning the local here does not change the boss's track.
             movt = new CTrack();
             List<CObjet> l = new List<CObjet>();
-            l.Add((CObjet)boss);
+            l.Add(boss);
         	Add(new CActionInsertionObjet(l));
         	// Waits until the objects of this level are destroyed before moving on.
         	Add(new CActionAttenteMortObjet(this));

@@ -47,7 +47,7 @@ namespace Jeu.Objet.Debris
             // Whole degrees 0 to 359 turned into radians, so directions come in 1 degree steps.
             double angle = 2 * System.Math.PI * ((double)CJeu.rnd.Next(0, 360) / 360);
             // Speed between 3 and 10 per move.
-            double norm = 3 + (((((double)CJeu.rnd.NextDouble()) * 7)));
+            double norm = 3 + CJeu.rnd.NextDouble() * 7;
             _DepX = System.Math.Cos(angle) * norm;
             _DepY = System.Math.Sin(angle) * norm;
             // Animation rate grows with speed, 2 frames per second per unit: speed 3 gives 6,
@@ -62,7 +62,7 @@ namespace Jeu.Objet.Debris
         public void InitAngle(double Angle, double Radius)
         {
             Angle += -Radius + (CJeu.rnd.NextDouble() * Radius * 2);
-            double norm = 3 + (((((double)CJeu.rnd.NextDouble()) * 7)));
+            double norm = 3 + CJeu.rnd.NextDouble() * 7;
             _DepX = System.Math.Cos(Angle) * norm;
             _DepY = System.Math.Sin(Angle) * norm;
             this.Sprite.NbImgParSec = 1000 * norm / 500;

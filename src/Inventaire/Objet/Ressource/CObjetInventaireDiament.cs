@@ -21,8 +21,7 @@ namespace Jeu.Inventaire.Objet.Ressource
         /// </summary>
         public override List<CObjetInventaire> GetListObjQuandDetruit()
         {
-            List<CObjetInventaire> Liste = new List<CObjetInventaire>();
-            return Liste;
+            return new List<CObjetInventaire>();
         }
     }
 }

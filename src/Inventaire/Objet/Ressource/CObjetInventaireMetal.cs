@@ -24,8 +24,7 @@ namespace Jeu.Inventaire.Objet.Ressource
         /// </summary>
         public override List<CObjetInventaire> GetListObjQuandDetruit()
         {
-            List<CObjetInventaire> liste = new List<CObjetInventaire>();
-            return liste;
+            return new List<CObjetInventaire>();
         }
     }
 }

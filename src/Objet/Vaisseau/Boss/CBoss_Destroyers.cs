@@ -26,9 +26,7 @@ namespace Jeu.Objet.Vaisseau.Boss
             _IsFire = false;
 
             double AngleTir = AngleTir_VaisseauEnnemi;
-            CArme Arme = null;
-
-            Arme = new CArmeFragmentation(PossessionObj, 2);
+            CArme Arme = new CArmeFragmentation(PossessionObj, 2);
             _VConteneurArme.Add(new CConteneurArme(this, CenterX, Bottom, AngleTir, Arme));
         }
 

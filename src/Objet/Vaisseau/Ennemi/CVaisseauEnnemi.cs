@@ -98,8 +98,7 @@ namespace Jeu.Objet.Vaisseau.Ennemi
         /// </summary>
         public override void CollisionRayon()
         {
-            double deg = CRayon.GetDegats();
-            int dif = AddPV(-deg);
+            int dif = AddPV(-CRayon.GetDegats());
             CJeu.JeuEnCour.Joueur.AddScore(dif);
             CJeu.JeuEnCour.Joueur.Vaisseau.AddEnergie(CJeu.rnd.Next(0, 4));
         }
@@ -158,7 +157,7 @@ namespace Jeu.Objet.Vaisseau.Ennemi
             base.Remove();
             for (int i = 0; i < _NbConteneur; i++)
             {
-                Conteneur.CConteneur cont = new Conteneur.CConteneur(0, 0, CJeu.rnd.NextDouble() * Math.PI / 3 + Math.PI / 3, (double)CJeu.rnd.Next(3, 8));
+                Conteneur.CConteneur cont = new Conteneur.CConteneur(0, 0, CJeu.rnd.NextDouble() * Math.PI / 3 + Math.PI / 3, CJeu.rnd.Next(3, 8));
                 cont.SetCenter(CenterX, CenterY);
                 CJeu.JeuEnCour.TabObj.AddObj(cont);
             }

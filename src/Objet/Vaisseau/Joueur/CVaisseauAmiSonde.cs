@@ -70,7 +70,7 @@ namespace Jeu.Objet.Vaisseau.Joueur
                 if (Objet.PossessionObj == _PossessionObj)
                     return;
                 CBalle b = (CBalle)Objet;
-                int val = AddPV(-b.Degats);
+                AddPV(-b.Degats);
             }
             else if (Objet.ListeTypeObj.Contains(TypeObjet.METEORE))
             {
