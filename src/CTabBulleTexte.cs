@@ -108,9 +108,9 @@ namespace Jeu
         public void RemoveAllObj()
         {
             //On les met dans les mort
-            foreach (CAfficheBulleTexte btc in _ListeBulleTexteAffiche)
+            foreach (CAfficheBulleTexte Bulle in _ListeBulleTexteAffiche)
             {
-                _ListeBulleTexteMort.Add(btc);
+                _ListeBulleTexteMort.Add(Bulle);
             }
             _ListeBulleTexteAffiche.RemoveRange(0, _ListeBulleTexteAffiche.Count);
         }

@@ -93,22 +93,22 @@ namespace Jeu.Arme
             // i is 1, 2 or 3. A value matching no case returns null.
             i += CJeu.rnd.Next(0, 3);
 
-            CArme _laArme = null;
+            CArme laArme = null;
             switch ((TypeArme)i)
             {
                 case TypeArme.STANDARD:
-                     _laArme = new Jeu.Arme.PetitCalibre.CArmeStandard(possession,NivVitTir);
+                     laArme = new Jeu.Arme.PetitCalibre.CArmeStandard(possession,NivVitTir);
                     break;
                 case TypeArme.STANDARD_VISEE:
-                    _laArme = new Jeu.Arme.PetitCalibre.CArmeStandardAvecViseur(possession, NivVitTir);
+                    laArme = new Jeu.Arme.PetitCalibre.CArmeStandardAvecViseur(possession, NivVitTir);
                     break;
                 case TypeArme.TETE_CHERCHEUSE:
-                    _laArme = new Jeu.Arme.PetitCalibre.CArmeTeteChercheuse(possession, NivVitTir);
+                    laArme = new Jeu.Arme.PetitCalibre.CArmeTeteChercheuse(possession, NivVitTir);
                     break;
                 
             }
 
-            return _laArme;
+            return laArme;
 
         }
 

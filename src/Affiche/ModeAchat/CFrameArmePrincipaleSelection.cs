@@ -150,16 +150,15 @@ namespace Jeu.Affiche.ModeAchat
         }
 
         /// <summary>
-        /// The button's enabled state is inverted against the rule it reads: it is true at max
-        /// level, with no weapon, or when resources are short, and false only when the next level
-        /// can be paid.
+        /// The button is disabled at max level, with no weapon, or when resources are short, and
+        /// enabled only when the next level can be paid.
         /// </summary>
         private void SetEnable()
         {
             if (_NivVitesseTir == _NivMaxVitesseTir || _IsArmeEquipeNull)
-                _NivSuivant.Enable = true;
+                _NivSuivant.Desactive = true;
             else
-                _NivSuivant.Enable = !CJeu.JeuEnCour.Joueur.Inventaire.ContientAssezListeObjet(CRessourcePourConstruction.VitesseTir[_NivVitesseTir]);
+                _NivSuivant.Desactive = !CJeu.JeuEnCour.Joueur.Inventaire.ContientAssezListeObjet(CRessourcePourConstruction.VitesseTir[_NivVitesseTir]);
         }
 
         /// <summary>

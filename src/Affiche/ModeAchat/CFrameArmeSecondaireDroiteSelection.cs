@@ -146,15 +146,15 @@ namespace Jeu.Affiche.ModeAchat
             }
         }
         /// <summary>
-        /// Enable becomes true at max level or with no weapon; otherwise it is true only when
+        /// Desactive becomes true at max level or with no weapon; otherwise it is true only when
         /// resources are short.
         /// </summary>
         void SetEnable()
         {
             if(_NivVitesseTir==_NivMaxVitesseTir || _IsArmeEquipeNull)
-                _NivSuivant.Enable=true;
+                _NivSuivant.Desactive=true;
             else
-                _NivSuivant.Enable = !CJeu.JeuEnCour.Joueur.Inventaire.ContientAssezListeObjet(CRessourcePourConstruction.VitesseTir[_NivVitesseTir]);
+                _NivSuivant.Desactive = !CJeu.JeuEnCour.Joueur.Inventaire.ContientAssezListeObjet(CRessourcePourConstruction.VitesseTir[_NivVitesseTir]);
         }
         /// <summary>
         /// Lists the resources for the next level under the level label; nothing is listed at max
@@ -165,15 +165,15 @@ namespace Jeu.Affiche.ModeAchat
             ClearNeedRessource();
             if (_NivVitesseTir == _NivMaxVitesseTir) return;
 
-            System.Drawing.Point da = new System.Drawing.Point(105, 430);
-            CNeedRessource nb;
+            System.Drawing.Point Pos = new System.Drawing.Point(105, 430);
+            CNeedRessource Ligne;
 
             foreach (CObjetInventaireRessource i in CRessourcePourConstruction.VitesseTir[_NivVitesseTir])
             {
-                nb = new CNeedRessource(_Frame, i, da, new System.Drawing.Font("Arial", CUtilAffiche.GetTailleFont(12)), System.Drawing.Color.FromArgb(255, 255, 0));
-                _NeedRessource.Add(nb);
+                Ligne = new CNeedRessource(_Frame, i, Pos, new System.Drawing.Font("Arial", CUtilAffiche.GetTailleFont(12)), System.Drawing.Color.FromArgb(255, 255, 0));
+                _NeedRessource.Add(Ligne);
                 // Lines stack downward from Y 430 with a 5 pixel gap between them.
-                da.Y=da.Y+nb.GetRectangleComposant().Height+5;
+                Pos.Y=Pos.Y+Ligne.GetRectangleComposant().Height+5;
             }
             foreach(CNeedRessource b in _NeedRessource) ListeComposant.Add(b);
         }

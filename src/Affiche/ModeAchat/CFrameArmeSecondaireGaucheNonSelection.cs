@@ -173,13 +173,13 @@ namespace Jeu.Affiche.ModeAchat
             if (!NeedRefreshListeArme()) return;
             ClearListeArme();
             
-            Font _font = new Font("Arial", CUtilAffiche.GetTailleFont(12));
-            Point _pt = new Point(60, 250);
+            Font font = new Font("Arial", CUtilAffiche.GetTailleFont(12));
+            Point pt = new Point(60, 250);
 
             // A fresh "none" entry is created on every rebuild and always sits at the top.
-            CCmpObjInv cmp = new CCmpObjInv(_Frame, new CObjetInventaireArmeAucune(), _pt, _font, Color.FromArgb(255, 255, 0));
+            CCmpObjInv cmp = new CCmpObjInv(_Frame, new CObjetInventaireArmeAucune(), pt, font, Color.FromArgb(255, 255, 0));
             _ListeArme.Add(cmp);
-            _pt.Y += cmp.GetRectangleComposant().Height + 5;
+            pt.Y += cmp.GetRectangleComposant().Height + 5;
             cmp.OnComposantClicked += new CComposant.ComposantClickedEventHandler(Aucune_OnComposantClicked);
 
             CCmpObjInv c;
@@ -188,9 +188,9 @@ namespace Jeu.Affiche.ModeAchat
                 // Only small-calibre weapons fit this slot.
                 if (objInv.Arme.TypeCalibre != Jeu.Enum.TypeCalibre.PETIT_CALIBRE) continue;
                 
-                c = new CCmpObjInv(_Frame, objInv, _pt, _font, Color.FromArgb(255, 255, 0));
+                c = new CCmpObjInv(_Frame, objInv, pt, font, Color.FromArgb(255, 255, 0));
                 _ListeArme.Add(c);
-                _pt.Y += c.GetRectangleComposant().Height + 5;
+                pt.Y += c.GetRectangleComposant().Height + 5;
                 c.OnComposantClicked += new CComposant.ComposantClickedEventHandler(c_OnComposantClicked);
             }
 

@@ -154,12 +154,12 @@ namespace Jeu.Affiche.ModeAchat
         }
         void SetEnable()
         {
-            // Enable is set to true at max level or with no weapon, and otherwise to the inverse
+            // Desactive is set to true at max level or with no weapon, and otherwise to the inverse
             // of having enough resources.
             if(_NivVitesseTir==_NivMaxVitesseTir || _IsArmeEquipeNull)
-                _NivSuivant.Enable=true;
+                _NivSuivant.Desactive=true;
             else
-                _NivSuivant.Enable = !CJeu.JeuEnCour.Joueur.Inventaire.ContientAssezListeObjet(CRessourcePourConstruction.VitesseTir[_NivVitesseTir]);
+                _NivSuivant.Desactive = !CJeu.JeuEnCour.Joueur.Inventaire.ContientAssezListeObjet(CRessourcePourConstruction.VitesseTir[_NivVitesseTir]);
         }
         /// <summary>
         /// Rebuilds the widgets listing the resources needed for the next level; at max level the
@@ -170,16 +170,16 @@ namespace Jeu.Affiche.ModeAchat
             ClearNeedRessource();
             if (_NivVitesseTir == _NivMaxVitesseTir) return;
 
-            System.Drawing.Point da = new System.Drawing.Point(105, 430);
-            CNeedRessource nb;
+            System.Drawing.Point Pos = new System.Drawing.Point(105, 430);
+            CNeedRessource Ligne;
 
             foreach (CObjetInventaireRessource i in CRessourcePourConstruction.VitesseTir[_NivVitesseTir])
             {
-                nb = new CNeedRessource(_Frame, i, da, new System.Drawing.Font("Arial", CUtilAffiche.GetTailleFont(12)), System.Drawing.Color.FromArgb(255, 255, 0));
-                _NeedRessource.Add(nb);
+                Ligne = new CNeedRessource(_Frame, i, Pos, new System.Drawing.Font("Arial", CUtilAffiche.GetTailleFont(12)), System.Drawing.Color.FromArgb(255, 255, 0));
+                _NeedRessource.Add(Ligne);
                 // Each resource line goes below the previous one with a 5 pixel gap, for example
                 // heights of 20 give Y 430, 455, 480.
-                da.Y=da.Y+nb.GetRectangleComposant().Height+5;
+                Pos.Y=Pos.Y+Ligne.GetRectangleComposant().Height+5;
             }
             foreach(CNeedRessource b in _NeedRessource) ListeComposant.Add(b);
         }

@@ -51,8 +51,8 @@ namespace Jeu.Affiche.ModeAchat
         {
             SetNivBlindage();
             SetPV();
-            _NivSuivant.Enable = _NivBlindage == _NivMaxBlindage || !CJeu.JeuEnCour.Joueur.Inventaire.ContientAssezListeObjet(CRessourcePourConstruction.Blindage[_NivBlindage]);
-            _Reparer.Enable = _PV == _PVMax || !CJeu.JeuEnCour.Joueur.Inventaire.ContientAssezListeObjet(CRessourcePourConstruction.ReparerBlindage[_NivBlindage]);
+            _NivSuivant.Desactive = _NivBlindage == _NivMaxBlindage || !CJeu.JeuEnCour.Joueur.Inventaire.ContientAssezListeObjet(CRessourcePourConstruction.Blindage[_NivBlindage]);
+            _Reparer.Desactive = _PV == _PVMax || !CJeu.JeuEnCour.Joueur.Inventaire.ContientAssezListeObjet(CRessourcePourConstruction.ReparerBlindage[_NivBlindage]);
             base.Refresh();
         }
 

@@ -255,14 +255,14 @@ namespace Jeu.Affiche.ModeAchat
 
     private void SetEnable()
     {
-      _Construire.Enable = _IsObjetNull || !CJeu.JeuEnCour.Joueur.Inventaire.ContientAssezListeObjet(_Objet.GetListObjPourConstruire());
+      _Construire.Desactive = _IsObjetNull || !CJeu.JeuEnCour.Joueur.Inventaire.ContientAssezListeObjet(_Objet.GetListObjPourConstruire());
       SetNumPage();
-      _NextArme.Enable = _NbPageListeArme <= _NumPageCouranteListeArme;
-      _PrevArme.Enable = 0 >= _NumPageCouranteListeArme;
-      _NextRessource.Enable = _NbPageListeRessource <= _NumPageCouranteListeRessource;
-      _PrevRessource.Enable = 0 >= _NumPageCouranteListeRessource;
-      _NextRessourcePourConstruire.Enable = _NbPageListeRessourcePourConstruire <= _NumPageCouranteListeRessourcePourConstruire;
-      _PrevRessourcePourConstruire.Enable = 0 >= _NumPageCouranteListeRessourcePourConstruire;
+      _NextArme.Desactive = _NbPageListeArme <= _NumPageCouranteListeArme;
+      _PrevArme.Desactive = 0 >= _NumPageCouranteListeArme;
+      _NextRessource.Desactive = _NbPageListeRessource <= _NumPageCouranteListeRessource;
+      _PrevRessource.Desactive = 0 >= _NumPageCouranteListeRessource;
+      _NextRessourcePourConstruire.Desactive = _NbPageListeRessourcePourConstruire <= _NumPageCouranteListeRessourcePourConstruire;
+      _PrevRessourcePourConstruire.Desactive = 0 >= _NumPageCouranteListeRessourcePourConstruire;
     }
 
     /// <summary>

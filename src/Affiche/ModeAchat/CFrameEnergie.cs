@@ -171,17 +171,17 @@ namespace Jeu.Affiche.ModeAchat
         private void SetEnableNivUp()
         {
             if (_NivEnergie == _NivMaxEnergie)
-                _NivSuivant.Enable = true;
+                _NivSuivant.Desactive = true;
             else
-                _NivSuivant.Enable = !CJeu.JeuEnCour.Joueur.Inventaire.ContientAssezListeObjet(CRessourcePourConstruction.Energie[_NivEnergie]);
+                _NivSuivant.Desactive = !CJeu.JeuEnCour.Joueur.Inventaire.ContientAssezListeObjet(CRessourcePourConstruction.Energie[_NivEnergie]);
         }
 
         private void SetEnableProduire()
         {
             if (_Energie == _EnergieMax)
-                _Produire.Enable = true;
+                _Produire.Desactive = true;
             else
-                _Produire.Enable = !CJeu.JeuEnCour.Joueur.Inventaire.ContientAssezListeObjet(CRessourcePourConstruction.ProductionEnergie[_NivEnergie]);
+                _Produire.Desactive = !CJeu.JeuEnCour.Joueur.Inventaire.ContientAssezListeObjet(CRessourcePourConstruction.ProductionEnergie[_NivEnergie]);
         }
 
         /// <summary>

@@ -82,9 +82,9 @@ namespace Jeu.Affiche.ModeAchat
         private void SetEnable()
         {
             if (_NivReacteur == _NivMaxReacteur)
-                _NivSuivant.Enable = true;
+                _NivSuivant.Desactive = true;
             else
-                _NivSuivant.Enable = !CJeu.JeuEnCour.Joueur.Inventaire.ContientAssezListeObjet(CRessourcePourConstruction.Reacteur[_NivReacteur]);
+                _NivSuivant.Desactive = !CJeu.JeuEnCour.Joueur.Inventaire.ContientAssezListeObjet(CRessourcePourConstruction.Reacteur[_NivReacteur]);
         }
 
         private void SetNeedRessource()
@@ -95,15 +95,15 @@ namespace Jeu.Affiche.ModeAchat
                 return;
 
             Point p = new Point(80, 300);
-            Composant.CNeedRessource CNeedRessource;
+            Composant.CNeedRessource Ligne;
             foreach (Inventaire.Objet.Ressource.CObjetInventaireRessource o in CRessourcePourConstruction.Reacteur[_NivReacteur])
             {
-                CNeedRessource = new Composant.CNeedRessource(_Frame, o, p, new Font("Arial", CUtilAffiche.GetTailleFont(12f)), Color.FromArgb(255, 255, 0));
-                _NeedRessource.Add(CNeedRessource);
+                Ligne = new Composant.CNeedRessource(_Frame, o, p, new Font("Arial", CUtilAffiche.GetTailleFont(12f)), Color.FromArgb(255, 255, 0));
+                _NeedRessource.Add(Ligne);
 
                 // Entries stack downward with a 5 pixel gap, e.g. 20 pixel high entries land at Y
                 // 300, 325, 350.
-                p.Y += CNeedRessource.GetRectangleComposant().Height + 5;
+                p.Y += Ligne.GetRectangleComposant().Height + 5;
             }
 
             foreach (Composant.CNeedRessource c in _NeedRessource)

@@ -252,19 +252,19 @@ namespace Jeu.Affiche.ModeAchat
 
         private void SetEnable()
         {
-            _Detruire.Enable = (_IsObjetNull || (_Objet.GetListObjQuandDetruit().Count == 0));
+            _Detruire.Desactive = (_IsObjetNull || (_Objet.GetListObjQuandDetruit().Count == 0));
 
             // Page counts are recomputed before the navigation buttons read them.
             SetNumPage();
 
-            _NextArme.Enable = !(_NbPageListeArme > _NumPageCouranteListeArme);
-            _PrevArme.Enable = !(0 < _NumPageCouranteListeArme);
+            _NextArme.Desactive = !(_NbPageListeArme > _NumPageCouranteListeArme);
+            _PrevArme.Desactive = !(0 < _NumPageCouranteListeArme);
 
-            _NextRessource.Enable = !(_NbPageListeRessource > _NumPageCouranteListeRessource);
-            _PrevRessource.Enable = !(0 < _NumPageCouranteListeRessource);
+            _NextRessource.Desactive = !(_NbPageListeRessource > _NumPageCouranteListeRessource);
+            _PrevRessource.Desactive = !(0 < _NumPageCouranteListeRessource);
 
-            _NextRessourceQuandDetruit.Enable = !(_NbPageListeRessourceQuandDetruit > _NumPageCouranteListeRessourceQuandDetruit);
-            _PrevRessourceQuandDetruit.Enable = !(0 < _NumPageCouranteListeRessourceQuandDetruit);
+            _NextRessourceQuandDetruit.Desactive = !(_NbPageListeRessourceQuandDetruit > _NumPageCouranteListeRessourceQuandDetruit);
+            _PrevRessourceQuandDetruit.Desactive = !(0 < _NumPageCouranteListeRessourceQuandDetruit);
         }
 
         private void SetListeRessource()

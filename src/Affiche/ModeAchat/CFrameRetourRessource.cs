@@ -17,12 +17,12 @@ namespace Jeu.Affiche.ModeAchat
         {
             // Empty captions: the button art is part of the background texture, only the hit areas
             // are defined here.
-            CButton TBTGauche = new CButton(_Frame, new Rectangle(18, 21, 40, 38), "");
-            CButton TBTDroite = new CButton(_Frame, new Rectangle(541, 21, 40, 38), "");
-            TBTGauche.OnComposantClicked += new CComposant.ComposantClickedEventHandler(Retour_OnComposantClicked);
-            TBTDroite.OnComposantClicked += new CComposant.ComposantClickedEventHandler(Ressource_OnComposantClicked);
-            _ListeComposant.Add(TBTGauche);
-            _ListeComposant.Add(TBTDroite);
+            CButton BoutonRetour = new CButton(_Frame, new Rectangle(18, 21, 40, 38), "");
+            CButton BoutonRessource = new CButton(_Frame, new Rectangle(541, 21, 40, 38), "");
+            BoutonRetour.OnComposantClicked += new CComposant.ComposantClickedEventHandler(Retour_OnComposantClicked);
+            BoutonRessource.OnComposantClicked += new CComposant.ComposantClickedEventHandler(Ressource_OnComposantClicked);
+            _ListeComposant.Add(BoutonRetour);
+            _ListeComposant.Add(BoutonRessource);
         }
 
         void Ressource_OnComposantClicked(CComposant Source)

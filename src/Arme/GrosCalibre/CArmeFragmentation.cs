@@ -16,7 +16,7 @@ namespace Jeu.Arme.GrosCalibre
         /// Rate-of-fire level cap is 10, and 5 is passed as the rate value at that cap level.
         /// </summary>
         public CArmeFragmentation(Possession PossessionArme, int NivVitesseTir) :
-            base(Jeu.Enum.TypeArme.FRAGMENTATION, PossessionArme, NivVitesseTir, 10, 5, NomArmeNucleaire, InformationArmeNucleaire)
+            base(Jeu.Enum.TypeArme.FRAGMENTATION, PossessionArme, NivVitesseTir, 10, 5, NomArmeFragmentation, InformationArmeFragmentation)
         {
             _NbBalle = 10;
         }
@@ -54,8 +54,8 @@ namespace Jeu.Arme.GrosCalibre
             }
         }
 
-        public const String NomArmeNucleaire="Arme à fragmentation";
-        public const String InformationArmeNucleaire= "Cette arme, de type gros calibre, tir de nombreuse balles de plasma "
+        public const String NomArmeFragmentation="Arme à fragmentation";
+        public const String InformationArmeFragmentation= "Cette arme, de type gros calibre, tir de nombreuse balles de plasma "
                     + "sans aucune précision.";
     }
 }

@@ -51,14 +51,14 @@ namespace Jeu.Arme.GrosCalibre
         	t.Add(new CMouvement(Angle,80));
         	t.Add(new CMouvementKamikaze());
         	
-            CVaisseauEnnemi cvj = CVaisseauEnnemi.GetVaisseauEnnemi(NivPVFils, NivVitesseFils, t);
+            CVaisseauEnnemi VaisseauFils = CVaisseauEnnemi.GetVaisseauEnnemi(NivPVFils, NivVitesseFils, t);
             
             // Offsets the spawn point along the angle by the child's center coordinates, so it
             // appears ahead of the muzzle.
-            double x = X+Math.Cos(Angle)*cvj.CenterX, y = Y+Math.Sin(Angle)*cvj.CenterY;
-            cvj.SetCenter(x, y);
-            cvj.AddArme(GetArme(Possession.ENNEMI, NivPuissanceFils));
-            CJeu.JeuEnCour.TabObj.AddObj(cvj);
+            double x = X+Math.Cos(Angle)*VaisseauFils.CenterX, y = Y+Math.Sin(Angle)*VaisseauFils.CenterY;
+            VaisseauFils.SetCenter(x, y);
+            VaisseauFils.AddArme(GetArme(Possession.ENNEMI, NivPuissanceFils));
+            CJeu.JeuEnCour.TabObj.AddObj(VaisseauFils);
         }
     }
 }

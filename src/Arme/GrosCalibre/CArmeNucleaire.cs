@@ -33,9 +33,9 @@ namespace Jeu.Arme.GrosCalibre
 			// which offsets the spawn point along the angle; for example, at angle 0 it starts
 			// CenterX ahead of X.
 			CBalle Balle = new CBalleNucleaire(0, 0, VX, VY, 4, PossessionArme);
-			double BaleX = X + Math.Cos(Angle) * Balle.CenterX;
-			double BaleY = Y + Math.Sin(Angle) * Balle.CenterY;
-			Balle.SetCenter(BaleX,BaleY);
+			double BalleX = X + Math.Cos(Angle) * Balle.CenterX;
+			double BalleY = Y + Math.Sin(Angle) * Balle.CenterY;
+			Balle.SetCenter(BalleX,BalleY);
 			
 			CJeu.JeuEnCour.TabObj.AddObj(Balle);
 		}

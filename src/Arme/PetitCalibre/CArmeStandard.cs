@@ -21,11 +21,11 @@ namespace Jeu.Arme.PetitCalibre
         /// </summary>
         protected override void Tir(double X, double Y, double Angle)
         {
-            double VitesseX = 10;
-            double VitesseY = Math.Cos(Angle) * VitesseX;
-            double VitesseZ = Math.Sin(Angle) * VitesseX;
+            double Vitesse = 10;
+            double VitesseX = Math.Cos(Angle) * Vitesse;
+            double VitesseY = Math.Sin(Angle) * Vitesse;
 
-            Objet.Balle.CBalle b = new Objet.Balle.CBalleStandard(0, 0, VitesseY, VitesseZ, 1, PossessionArme);
+            Objet.Balle.CBalle b = new Objet.Balle.CBalleStandard(0, 0, VitesseX, VitesseY, 1, PossessionArme);
 
             // The bullet is built at 0,0 first so its center offset can be read, then pushed out
             // from the firing point along Angle by that offset.

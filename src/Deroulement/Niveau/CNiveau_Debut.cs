@@ -44,9 +44,9 @@ namespace Jeu.Deroulement.Niveau
             vaisseauAmi = new CVaisseauAmiJoueur();
             // The allied ship's reactor is a separate object. It goes into the same insertion
             // action so both appear on the same frame.
-            CObjet vaisseau = vaisseauAmi.Reacteur;
+            CObjet reacteur = vaisseauAmi.Reacteur;
 			action = new CActionInsertionObjet(vaisseauAmi);
-			((CActionInsertionObjet) action).ListeObj.Add(vaisseau);
+			((CActionInsertionObjet) action).ListeObj.Add(reacteur);
 			// The insertion is the first queued action, so every bubble that follows can be
 			// anchored to a ship already on screen.
 			this.Add(action);

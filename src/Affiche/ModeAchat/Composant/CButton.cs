@@ -14,7 +14,7 @@ namespace Jeu.Affiche.ModeAchat.Composant
 	{
 		protected Font _Font;
 		protected String _Texte;
-		protected bool _Enable;
+		protected bool _Desactive;
 		protected bool _IsChanged;
 		protected Color _CanClick;
 		protected Color _CantClick;
@@ -23,7 +23,7 @@ namespace Jeu.Affiche.ModeAchat.Composant
 		{
 			_Texte=Texte;
 			_Font = font;
-			_Enable=false;
+			_Desactive=false;
 			// A button with empty text starts unchanged, so Refresh draws nothing until setTexte
 			// is called.
 			_IsChanged = !Texte.Equals("");
@@ -34,11 +34,11 @@ namespace Jeu.Affiche.ModeAchat.Composant
 		public CButton(Surface surface, Rectangle rectangle, String Texte):this(surface, rectangle, Texte, new Font("Arial", CUtilAffiche.GetTailleFont(12f))){}
 		
 		/// <summary>
-		/// Enable true means the button is paused or disabled, so the greyed colour goes with true.
+		/// A disabled button is drawn in grey.
 		/// </summary>
 		private void SetForeColor()
 		{
-			if(_Enable)
+			if(_Desactive)
 				_Surface.ForeColor = _CantClick;
 			else
 				_Surface.ForeColor = _CanClick;
@@ -49,7 +49,7 @@ namespace Jeu.Affiche.ModeAchat.Composant
 		/// </summary>
 		protected override void Clicked()
 		{
-			if(_Enable)return;
+			if(_Desactive)return;
 			TryOnComposantClicked();
 		}
 		
@@ -95,11 +95,11 @@ namespace Jeu.Affiche.ModeAchat.Composant
 		public void setTexte(String texte){_IsChanged=true; _Texte=texte;}
 		
 		//true si le composant est en pause ou désactivé
-		public bool Enable
+		public bool Desactive
 		{
 			// Setting the same value does not mark the button for redraw.
-			set{if(_Enable ==value)return; _IsChanged=true; _Enable = value;}
-			get{return _Enable;}
+			set{if(_Desactive ==value)return; _IsChanged=true; _Desactive = value;}
+			get{return _Desactive;}
 		}
 	}
 }
