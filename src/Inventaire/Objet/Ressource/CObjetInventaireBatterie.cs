@@ -10,10 +10,7 @@ namespace Jeu.Inventaire.Objet.Ressource
         protected const string _NomBatterie = "Batterie";
         protected const string _InformationBatterie = "Les batteries permettent de stocker de grande quantité d'énergie éléctrique.";
         protected const Texture _SkinBatterie = Texture.OBJET_INVENTAIRE_BATTERIE;
-        /// <summary>
-        /// new hides an inherited member of the same name.
-        /// </summary>
-        protected new const double _ProbabiliteBatterie = 0.2;
+        protected const double _ProbabiliteBatterie = 0.2;
 
         public CObjetInventaireBatterie(int NbElement)
             : base(TypeObjetInventaire.BATTERIE, NbElement, _NomBatterie, _InformationBatterie, _SkinBatterie, _ProbabiliteBatterie) { }
