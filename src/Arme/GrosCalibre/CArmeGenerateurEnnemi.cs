@@ -18,10 +18,10 @@ namespace Jeu.Arme.GrosCalibre
 
         public CArmeGenerateurEnnemi(int NivVitesseTir, CVaisseau VaisseauPossesseur):
             base(TypeArme.GENERATEUR_ENNEMI, // type
-                Possession.ENNEMI,// position
+                Possession.ENNEMI,// possession
                 NivVitesseTir,
-                20, // vitesse des tirs
-                1,// nivequipement
+                20, // niveau max de la vitesse de tir
+                1,// vitesse de tir au niveau max
                 NomArmeGenerateurEnnemi,
                 InformationArmeGenerateurEnnemi)
         {
