@@ -163,29 +163,7 @@ namespace Jeu
 
                     //- Boucle infinie AVEC CLAVIER
                     //- 1 - on recupere les commandes à appliquer au jeu
-                    int cmd = _Clavier.GetMasqueCommande();
-                    CJeu.JeuEnCour.Cmd = cmd;
-
-                    //- on rafraichit les derouleur de jeu ( bas niveaux )
-                    CJeu.JeuEnCour.DeroulementJeu.Cmd((Commande)(cmd & (int)Commande.QUIT));
-
-                    //- On mets / retire le jeu de pause
-                    if ((cmd & (int)Commande.PAUSE) > 0)
-                        _Jeu.SetPause(!CJeu.JeuEnCour.IsInPause);
-
-                    //- 2 - on rafraichit les informations du jeu
-                    if (!_Jeu.IsInPause)
-                    {
-                        //- on rafraichit les derouleur de jeu ( bas niveaux )
-                        CJeu.JeuEnCour.DeroulementJeu.Cmd((Commande)(cmd & (int)Commande.VALIDATION));
-
-                        _Jeu.Joueur.EffectueCmd(cmd);
-
-                        _Jeu.RafraichissementJeu2();
-                    }
-
-                    //- 3 - affiche les sprites dans la fenetre
-                    _Affiche.ProcessNextFrame3(deltatps);
+                    TourDeBoucle3(_Clavier.GetMasqueCommande(), deltatps);
                 }
 
             }
@@ -197,6 +175,35 @@ namespace Jeu
                 throw e;
             }
 
+        }
+
+        /// <summary>
+        /// One pass of Boucle3 with the commands cmd, deltatps ms after the previous one.
+        /// </summary>
+        protected void TourDeBoucle3(int cmd, int deltatps)
+        {
+            CJeu.JeuEnCour.Cmd = cmd;
+
+            //- on rafraichit les derouleur de jeu ( bas niveaux )
+            CJeu.JeuEnCour.DeroulementJeu.Cmd((Commande)(cmd & (int)Commande.QUIT));
+
+            //- On mets / retire le jeu de pause
+            if ((cmd & (int)Commande.PAUSE) > 0)
+                _Jeu.SetPause(!CJeu.JeuEnCour.IsInPause);
+
+            //- 2 - on rafraichit les informations du jeu
+            if (!_Jeu.IsInPause)
+            {
+                //- on rafraichit les derouleur de jeu ( bas niveaux )
+                CJeu.JeuEnCour.DeroulementJeu.Cmd((Commande)(cmd & (int)Commande.VALIDATION));
+
+                _Jeu.Joueur.EffectueCmd(cmd);
+
+                _Jeu.RafraichissementJeu2();
+            }
+
+            //- 3 - affiche les sprites dans la fenetre
+            _Affiche.ProcessNextFrame3(deltatps);
         }
         public void Boucle2()
         {

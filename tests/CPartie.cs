@@ -34,18 +34,7 @@ namespace Jeu.Tests
 
         public void Tour(Commande Cmd)
         {
-            int cmd = (int)Cmd;
-            CJeu.JeuEnCour.Cmd = cmd;
-            CJeu.JeuEnCour.DeroulementJeu.Cmd((Commande)(cmd & (int)Commande.QUIT));
-            if ((cmd & (int)Commande.PAUSE) > 0)
-                _Jeu.SetPause(!CJeu.JeuEnCour.IsInPause);
-            if (!_Jeu.IsInPause)
-            {
-                CJeu.JeuEnCour.DeroulementJeu.Cmd((Commande)(cmd & (int)Commande.VALIDATION));
-                _Jeu.Joueur.EffectueCmd(cmd);
-                _Jeu.RafraichissementJeu2();
-            }
-            _Affiche.ProcessNextFrame3(33);
+            TourDeBoucle3((int)Cmd, 33);
         }
 
         public void Tours(int Nb, Commande Cmd = Commande.NO_COMMANDE)
